@@ -49,7 +49,7 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
 
         if (int32Fld != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld, dest);
         }
         string stringFld = obj.reason;
@@ -75,7 +75,7 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
         {
             foreach (bool bool_fld in bool_list)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteBoolean(bool_fld, dest);
             }
         }
@@ -83,7 +83,7 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
 
         if (int64Fld != 0L)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt64(int64Fld, dest);
         }
         global::System.Collections.Generic.List<bool> bool_list0 = obj.agrees;
@@ -92,7 +92,7 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
         {
             foreach (bool bool_fld in bool_list0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteBoolean(bool_fld, dest);
             }
         }
@@ -129,7 +129,7 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
                     bool_list = obj.selecteds;
                     if (bool_list == null) { bool_list = new global::System.Collections.Generic.List<bool>(); }
                     if (source.WireType != global::ProtoBuf.WireType.String) { int selectedsField = source.FieldNumber; do { bool_list.Add(source.ReadBoolean()); } while (source.TryReadFieldHeader(selectedsField)); }
-                    else { global::ProtoBuf.SubItemToken selectedsToken = global::ProtoBuf.ProtoReader.StartSubItem(source); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, source)) { bool_list.Add(source.ReadBoolean()); } global::ProtoBuf.ProtoReader.EndSubItem(selectedsToken, source); }
+                    else { global::ProtoBuf.SubItemToken selectedsToken = global::ProtoBuf.ProtoReader.StartSubItem(source); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source)) { bool_list.Add(source.ReadBoolean()); } global::ProtoBuf.ProtoReader.EndSubItem(selectedsToken, source); }
                     if (!ReferenceEquals(obj.selecteds, bool_list)) obj.selecteds = bool_list;
                     break;
                 case 5:
@@ -143,7 +143,7 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
                     bool_list0 = obj.agrees;
                     if (bool_list0 == null) { bool_list0 = new global::System.Collections.Generic.List<bool>(); }
                     if (source.WireType != global::ProtoBuf.WireType.String) { int agreesField = source.FieldNumber; do { bool_list0.Add(source.ReadBoolean()); } while (source.TryReadFieldHeader(agreesField)); }
-                    else { global::ProtoBuf.SubItemToken agreesToken = global::ProtoBuf.ProtoReader.StartSubItem(source); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, source)) { bool_list0.Add(source.ReadBoolean()); } global::ProtoBuf.ProtoReader.EndSubItem(agreesToken, source); }
+                    else { global::ProtoBuf.SubItemToken agreesToken = global::ProtoBuf.ProtoReader.StartSubItem(source); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source)) { bool_list0.Add(source.ReadBoolean()); } global::ProtoBuf.ProtoReader.EndSubItem(agreesToken, source); }
                     if (!ReferenceEquals(obj.agrees, bool_list0)) obj.agrees = bool_list0;
                     break;
                 default:
@@ -201,49 +201,49 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
 
         if (int32Fld != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld, dest);
         }
         int int32Fld0 = obj.round;
 
         if (int32Fld0 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld0, dest);
         }
         int int32Fld1 = obj.currentround;
 
         if (int32Fld1 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld1, dest);
         }
         int int32Fld2 = obj.leftCards;
 
         if (int32Fld2 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld2, dest);
         }
         int int32Fld3 = obj.outSeat;
 
         if (int32Fld3 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld3, dest);
         }
         int int32Fld4 = obj.yourSeat;
 
         if (int32Fld4 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld4, dest);
         }
         int int32Fld5 = obj.owner;
 
         if (int32Fld5 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld5, dest);
         }
         global::System.Collections.Generic.List<global::MyClasses.FPFPlayer> fPFPlayerList = obj.players;
@@ -262,28 +262,28 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
 
         if (int32Fld6 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld6, dest);
         }
         int int32Fld7 = obj.lastCard;
 
         if (int32Fld7 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld7, dest);
         }
         int int32Fld8 = obj.gaoround;
 
         if (int32Fld8 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld8, dest);
         }
         int int32Fld9 = obj.actionTurn;
 
         if (int32Fld9 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld9, dest);
         }
         global::MyClasses.BreakDeskBoard breakDeskBoardFld = obj.board;
@@ -299,7 +299,7 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
 
         if (int32Fld10 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld10, dest);
         }
         string stringFld = obj.sameIp;
@@ -414,28 +414,28 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
 
         if (int32Fld != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld, dest);
         }
         int int32Fld0 = obj.zimo;
 
         if (int32Fld0 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld0, dest);
         }
         int int32Fld1 = obj.jiepao;
 
         if (int32Fld1 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld1, dest);
         }
         int int32Fld2 = obj.fangpao;
 
         if (int32Fld2 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld2, dest);
         }
         global::MyClasses.FPFHuType fPFHuTypeFld = obj.huType;
@@ -499,28 +499,28 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
 
         if (booleanFld)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteBoolean(booleanFld, dest);
         }
         bool booleanFld0 = obj.peng;
 
         if (booleanFld0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteBoolean(booleanFld0, dest);
         }
         bool booleanFld1 = obj.chi;
 
         if (booleanFld1)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteBoolean(booleanFld1, dest);
         }
         int int32Fld = obj.card;
 
         if (int32Fld != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld, dest);
         }
     }
@@ -568,70 +568,70 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
 
         if (int32Fld != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld, dest);
         }
         int int32Fld0 = obj.dihu;
 
         if (int32Fld0 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld0, dest);
         }
         int int32Fld1 = obj.yidianzhu;
 
         if (int32Fld1 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld1, dest);
         }
         int int32Fld2 = obj.honghu;
 
         if (int32Fld2 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld2, dest);
         }
         int int32Fld3 = obj.shisanhong;
 
         if (int32Fld3 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld3, dest);
         }
         int int32Fld4 = obj.wuhu;
 
         if (int32Fld4 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld4, dest);
         }
         int int32Fld5 = obj.yikuaibian;
 
         if (int32Fld5 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld5, dest);
         }
         int int32Fld6 = obj.haidihu;
 
         if (int32Fld6 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld6, dest);
         }
         int int32Fld7 = obj.sanshihu;
 
         if (int32Fld7 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld7, dest);
         }
         int int32Fld8 = obj.kahu;
 
         if (int32Fld8 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld8, dest);
         }
     }
@@ -709,21 +709,21 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
 
         if (int64Fld != 0L)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt64(int64Fld, dest);
         }
         long int64Fld0 = obj.fakeid;
 
         if (int64Fld0 != 0L)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt64(int64Fld0, dest);
         }
         int int32Fld = obj.seat;
 
         if (int32Fld != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld, dest);
         }
         string stringFld = obj.nickname;
@@ -744,35 +744,35 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
 
         if (int32Fld0 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld0, dest);
         }
         bool booleanFld = obj.ready;
 
         if (booleanFld)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteBoolean(booleanFld, dest);
         }
         int int32Fld1 = obj.state;
 
         if (int32Fld1 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld1, dest);
         }
         int int32Fld2 = obj.score;
 
         if (int32Fld2 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld2, dest);
         }
         int int32Fld3 = obj.currentXi;
 
         if (int32Fld3 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld3, dest);
         }
         global::System.Collections.Generic.List<int> int32List = obj.badCards;
@@ -781,7 +781,7 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
         {
             foreach (int int32Fld4 in int32List)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld4, dest);
             }
         }
@@ -803,7 +803,7 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
         {
             foreach (int int32Fld4 in int32List0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld4, dest);
             }
         }
@@ -818,7 +818,7 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
 
         if (int32Fld5 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld5, dest);
         }
         global::MyClasses.FPFHuPengChiBoard fPFHuPengChiBoardFld = obj.board;
@@ -899,7 +899,7 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
                     int32List = obj.badCards;
                     if (int32List == null) { int32List = new global::System.Collections.Generic.List<int>(); }
                     if (source.WireType != global::ProtoBuf.WireType.String) { int badCardsField = source.FieldNumber; do { int32List.Add(source.ReadInt32()); } while (source.TryReadFieldHeader(badCardsField)); }
-                    else { global::ProtoBuf.SubItemToken badCardsToken = global::ProtoBuf.ProtoReader.StartSubItem(source); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, source)) { int32List.Add(source.ReadInt32()); } global::ProtoBuf.ProtoReader.EndSubItem(badCardsToken, source); }
+                    else { global::ProtoBuf.SubItemToken badCardsToken = global::ProtoBuf.ProtoReader.StartSubItem(source); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source)) { int32List.Add(source.ReadInt32()); } global::ProtoBuf.ProtoReader.EndSubItem(badCardsToken, source); }
                     if (!ReferenceEquals(obj.badCards, int32List)) obj.badCards = int32List;
                     break;
                 case 12:
@@ -915,7 +915,7 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
                     int32List0 = obj.handCards;
                     if (int32List0 == null) { int32List0 = new global::System.Collections.Generic.List<int>(); }
                     if (source.WireType != global::ProtoBuf.WireType.String) { int handCardsField = source.FieldNumber; do { int32List0.Add(source.ReadInt32()); } while (source.TryReadFieldHeader(handCardsField)); }
-                    else { global::ProtoBuf.SubItemToken handCardsToken = global::ProtoBuf.ProtoReader.StartSubItem(source); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, source)) { int32List0.Add(source.ReadInt32()); } global::ProtoBuf.ProtoReader.EndSubItem(handCardsToken, source); }
+                    else { global::ProtoBuf.SubItemToken handCardsToken = global::ProtoBuf.ProtoReader.StartSubItem(source); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source)) { int32List0.Add(source.ReadInt32()); } global::ProtoBuf.ProtoReader.EndSubItem(handCardsToken, source); }
                     if (!ReferenceEquals(obj.handCards, int32List0)) obj.handCards = int32List0;
                     break;
                 case 14:
@@ -952,14 +952,14 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
 
         if (int32Fld != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld, dest);
         }
         int int32Fld0 = obj.owner;
 
         if (int32Fld0 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld0, dest);
         }
         global::System.Collections.Generic.List<int> int32List = obj.leftCards;
@@ -968,7 +968,7 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
         {
             foreach (int leftCard in int32List)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(leftCard, dest);
             }
         }
@@ -988,14 +988,14 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
 
         if (int32Fld1 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld1, dest);
         }
         int int32Fld2 = obj.end;
 
         if (int32Fld2 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld2, dest);
         }
     }
@@ -1023,7 +1023,7 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
                     int32List = obj.leftCards;
                     if (int32List == null) { int32List = new global::System.Collections.Generic.List<int>(); }
                     if (source.WireType != global::ProtoBuf.WireType.String) { int leftCardsField = source.FieldNumber; do { int32List.Add(source.ReadInt32()); } while (source.TryReadFieldHeader(leftCardsField)); }
-                    else { global::ProtoBuf.SubItemToken leftCardsToken = global::ProtoBuf.ProtoReader.StartSubItem(source); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, source)) { int32List.Add(source.ReadInt32()); } global::ProtoBuf.ProtoReader.EndSubItem(leftCardsToken, source); }
+                    else { global::ProtoBuf.SubItemToken leftCardsToken = global::ProtoBuf.ProtoReader.StartSubItem(source); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source)) { int32List.Add(source.ReadInt32()); } global::ProtoBuf.ProtoReader.EndSubItem(leftCardsToken, source); }
                     if (!ReferenceEquals(obj.leftCards, int32List)) obj.leftCards = int32List;
                     break;
                 case 4:
@@ -1059,7 +1059,7 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
 
         if (int32Fld != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld, dest);
         }
         global::System.Collections.Generic.List<global::MyClasses.FPFWord> fPFWordList = obj.words;
@@ -1080,7 +1080,7 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
         {
             foreach (int int32_vfld in int32_array)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(int32_vfld, dest);
             }
         }
@@ -1115,7 +1115,7 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
 
         if (int32Fld0 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld0, dest);
         }
     }
@@ -1145,7 +1145,7 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
                     int32_array = obj.cards;
                     System.Collections.Generic.List<int> cardsList = new System.Collections.Generic.List<int>();
                     if (source.WireType != global::ProtoBuf.WireType.String) { int cardsField = source.FieldNumber; do { cardsList.Add(source.ReadInt32()); } while (source.TryReadFieldHeader(cardsField)); }
-                    else { global::ProtoBuf.SubItemToken cardsToken = global::ProtoBuf.ProtoReader.StartSubItem(source); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, source)) { cardsList.Add(source.ReadInt32()); } global::ProtoBuf.ProtoReader.EndSubItem(cardsToken, source); }
+                    else { global::ProtoBuf.SubItemToken cardsToken = global::ProtoBuf.ProtoReader.StartSubItem(source); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source)) { cardsList.Add(source.ReadInt32()); } global::ProtoBuf.ProtoReader.EndSubItem(cardsToken, source); }
                     int existingCount = int32_array == null ? 0 : int32_array.Length;
                     int[] mergedCards = new int[existingCount + cardsList.Count];
                     if (existingCount != 0) int32_array.CopyTo(mergedCards, 0);
@@ -1252,7 +1252,7 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
         {
             foreach (int int32Fld in int32List)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld, dest);
             }
         }
@@ -1260,28 +1260,28 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
 
         if (int32Fld0 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld0, dest);
         }
         int int32Fld1 = obj.type;
 
         if (int32Fld1 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld1, dest);
         }
         int int32Fld2 = obj.mark;
 
         if (int32Fld2 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld2, dest);
         }
         int int32Fld3 = obj.paoType;
 
         if (int32Fld3 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld3, dest);
         }
     }
@@ -1299,7 +1299,7 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
                     int32List = obj.cards;
                     if (int32List == null) { int32List = new global::System.Collections.Generic.List<int>(); }
                     if (source.WireType != global::ProtoBuf.WireType.String) { int cardsField = source.FieldNumber; do { int32List.Add(source.ReadInt32()); } while (source.TryReadFieldHeader(cardsField)); }
-                    else { global::ProtoBuf.SubItemToken cardsToken = global::ProtoBuf.ProtoReader.StartSubItem(source); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, source)) { int32List.Add(source.ReadInt32()); } global::ProtoBuf.ProtoReader.EndSubItem(cardsToken, source); }
+                    else { global::ProtoBuf.SubItemToken cardsToken = global::ProtoBuf.ProtoReader.StartSubItem(source); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source)) { int32List.Add(source.ReadInt32()); } global::ProtoBuf.ProtoReader.EndSubItem(cardsToken, source); }
                     if (!ReferenceEquals(obj.cards, int32List)) obj.cards = int32List;
                     break;
                 case 2:
@@ -1338,21 +1338,21 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
 
         if (int32Fld != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld, dest);
         }
         int int32Fld0 = obj.price;
 
         if (int32Fld0 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld0, dest);
         }
         int int32Fld1 = obj.discount;
 
         if (int32Fld1 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld1, dest);
         }
     }
@@ -1395,7 +1395,7 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
 
         if (int32Fld != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld, dest);
         }
         string stringFld = obj.game;
@@ -1416,7 +1416,7 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
 
         if (int32Fld0 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld0, dest);
         }
         global::System.Collections.Generic.List<string> stringList = obj.nicknames;
@@ -1435,7 +1435,7 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
         {
             foreach (int int32Fld1 in int32List)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld1, dest);
             }
         }
@@ -1443,7 +1443,7 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
 
         if (int64Fld != 0L)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt64(int64Fld, dest);
         }
         global::System.Collections.Generic.List<int> int32List0 = obj.jifens;
@@ -1452,7 +1452,7 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
         {
             foreach (int int32Fld1 in int32List0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld1, dest);
             }
         }
@@ -1500,7 +1500,7 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
                     int32List = obj.scores;
                     if (int32List == null) { int32List = new global::System.Collections.Generic.List<int>(); }
                     if (source.WireType != global::ProtoBuf.WireType.String) { int scoresField = source.FieldNumber; do { int32List.Add(source.ReadInt32()); } while (source.TryReadFieldHeader(scoresField)); }
-                    else { global::ProtoBuf.SubItemToken scoresToken = global::ProtoBuf.ProtoReader.StartSubItem(source); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, source)) { int32List.Add(source.ReadInt32()); } global::ProtoBuf.ProtoReader.EndSubItem(scoresToken, source); }
+                    else { global::ProtoBuf.SubItemToken scoresToken = global::ProtoBuf.ProtoReader.StartSubItem(source); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source)) { int32List.Add(source.ReadInt32()); } global::ProtoBuf.ProtoReader.EndSubItem(scoresToken, source); }
                     if (!ReferenceEquals(obj.scores, int32List)) obj.scores = int32List;
                     break;
                 case 7:
@@ -1514,7 +1514,7 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
                     int32List0 = obj.jifens;
                     if (int32List0 == null) { int32List0 = new global::System.Collections.Generic.List<int>(); }
                     if (source.WireType != global::ProtoBuf.WireType.String) { int jifensField = source.FieldNumber; do { int32List0.Add(source.ReadInt32()); } while (source.TryReadFieldHeader(jifensField)); }
-                    else { global::ProtoBuf.SubItemToken jifensToken = global::ProtoBuf.ProtoReader.StartSubItem(source); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, source)) { int32List0.Add(source.ReadInt32()); } global::ProtoBuf.ProtoReader.EndSubItem(jifensToken, source); }
+                    else { global::ProtoBuf.SubItemToken jifensToken = global::ProtoBuf.ProtoReader.StartSubItem(source); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source)) { int32List0.Add(source.ReadInt32()); } global::ProtoBuf.ProtoReader.EndSubItem(jifensToken, source); }
                     if (!ReferenceEquals(obj.jifens, int32List0)) obj.jifens = int32List0;
                     break;
                 default:
@@ -1572,14 +1572,14 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
 
         if (int64Fld != 0L)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt64(int64Fld, dest);
         }
         long int64Fld0 = obj.fakeid;
 
         if (int64Fld0 != 0L)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt64(int64Fld0, dest);
         }
         string stringFld = obj.unionid;
@@ -1600,7 +1600,7 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
 
         if (int32Fld != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld, dest);
         }
         string stringFld1 = obj.headimgurl;
@@ -1614,35 +1614,35 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
 
         if (int32Fld0 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld0, dest);
         }
         int int32Fld1 = obj.desk;
 
         if (int32Fld1 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld1, dest);
         }
         int int32Fld2 = obj.seat;
 
         if (int32Fld2 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld2, dest);
         }
         int int32Fld3 = obj.card;
 
         if (int32Fld3 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld3, dest);
         }
         int int32Fld4 = obj.benefit;
 
         if (int32Fld4 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld4, dest);
         }
         string stringFld2 = obj.ip;
@@ -1742,7 +1742,7 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
 
         if (byteFld != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteByte(byteFld, dest);
         }
         global::System.Collections.Generic.Dictionary<byte, int> byte_map = obj.eventparas;
@@ -1768,14 +1768,14 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
 
         if (int32Fld != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld, dest);
         }
         int int32Fld0 = obj.v5;
 
         if (int32Fld0 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(int32Fld0, dest);
         }
         byte[] bytes_fld = obj.v7;
@@ -1840,10 +1840,10 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
     private static void Write(global::System.Collections.Generic.KeyValuePair<byte, int> obj, global::ProtoBuf.ProtoWriter dest)
     {
         byte key = obj.Key;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteByte(key, dest);
         int value = obj.Value;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(value, dest);
     }
     private static global::System.Collections.Generic.KeyValuePair<byte, int> Read(global::System.Collections.Generic.KeyValuePair<byte, int> obj, global::ProtoBuf.ProtoReader source)
@@ -1881,7 +1881,7 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
         return global::System.Array.IndexOf(knownTypes, type);
     }
 
-    protected internal override void Serialize(int key, object value, global::ProtoBuf.ProtoWriter dest)
+    protected override void Serialize(int key, object value, global::ProtoBuf.ProtoWriter dest)
     {
         switch (key)
         {
@@ -1944,7 +1944,7 @@ public sealed class MyProtoSeril : global::ProtoBuf.Meta.TypeModel
         }
     }
 
-    protected internal override object Deserialize(int key, object value, global::ProtoBuf.ProtoReader source)
+    protected override object Deserialize(int key, object value, global::ProtoBuf.ProtoReader source)
     {
         switch (key)
         {

@@ -70,4 +70,58 @@ class Code
         Function,
         Hint
     }
+    public enum EventCode
+    {
+        HintMSG = (int)evCode.Line,
+        PlayerEnter = (int)evCode.PlayerEnter,
+        PlayerLeave = (int)evCode.PlayerLeave,
+        DismissRoom = (int)evCode.BreakDesk
+    }
+    public enum FPFEventCode
+    {
+        SendCard = (int)evCode.SendCards,
+        SendFirtCard = (int)evCode.FirstCard,
+        TurnOut = (int)evCode.OutTurn
+    }
+    public enum OpCode
+    {
+        GETINFO,
+        UserLogin,
+        RefreshFPFCard,
+        Benefit,
+        EnterQianFenfa,
+        Feedback,
+        CreateDesk,
+        EnterDesk,
+        LeaveDesk,
+        OutFPFCard,
+        PengFPF,
+        ChiFPF,
+        CancelFPF,
+        HuFPF,
+        Interaction,
+        SendGift,
+        ApplyDismissDesk,
+        AgreeDismissDesk,
+        GetRecords,
+        GetRecordDetails,
+        Video,
+        PlayBack,
+        ChangeState,
+        SameIpFPF
+    }//客户端发起请求
+    public enum ParameterCode
+    {
+        Stamp = (int)dicCode.GID,
+        CallBack = (int)dicCode.Function,
+        Hint = (int)dicCode.Hint,
+        Reason,
+        MSG = 99,
+        GameCode = 103,
+        SeatNumber = 115
+    }
+    public enum ReturnCode
+    {
+        Successed
+    }
 }

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using WX;
 using PriroTro;
 using MyClasses;
 using LitJson;
@@ -10,6 +9,7 @@ public class Core : MonoBehaviour
 {
 	public static Core core;
 	public static Joy1Client jalrinor = new Joy1Client();
+	public static Joy1Client joy1 { get { return jalrinor; } }
 	public static Dictionary<string,GameObject> windows = new Dictionary<string,GameObject>();
 	public static Dictionary<string,Sprite> Sprites = new Dictionary<string,Sprite>();
 

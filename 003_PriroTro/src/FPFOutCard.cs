@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using MyClasses;
-using ProtoCPPhz;
 public class FPFOutCard : MonoBehaviour
 {
     public static bool Confirm = false;

@@ -8,6 +8,8 @@ public class Lobby : MonoBehaviour {
     public NickName nickname;
     public Text roomcard;
     public Text ID;
+    public int round;
+    public int xi;
     int quitconfirm = 0;
 
 	void Start () 
@@ -71,6 +73,7 @@ public class Lobby : MonoBehaviour {
 
     public void CreatGame()
     {
+        Core.joy1.CreatDesk(phzgame.FPF1, round, xi, CallBack.instance.gameObject, "EnterFPFDesk");
     }
 
     public void Benifit()

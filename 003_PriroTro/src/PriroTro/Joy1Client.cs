@@ -2,7 +2,7 @@ using UnityEngine;
 using ExitGames.Client.Photon;
 using MyClasses;
 using System.Collections.Generic;
-using Code;
+using static Code;
 using System.IO;
 using ProtoBuf;
 using System;

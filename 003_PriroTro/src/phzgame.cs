@@ -1,0 +1,4 @@
+public static class phzgame
+{
+    public const int FPF1 = 1;
+}
