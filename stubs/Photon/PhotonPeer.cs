@@ -89,8 +89,9 @@ namespace ExitGames.Client.Photon
                 return;
             }
             Post(gen, () => { stream = s; listener.OnStatusChanged(StatusCode.Connect); });
-            for (Frame f; (f = Wire.Read(s)) != null; )
+            for (Frame read; (read = Wire.Read(s)) != null; )
             {
+                var f = read;
                 if (f.Kind == FrameKind.Response)
                     Post(gen, () => listener.OnOperationResponse(new OperationResponse { OperationCode = f.Code, ReturnCode = f.ReturnCode, DebugMessage = f.Text, Parameters = f.Parameters }));
                 if (f.Kind == FrameKind.Event)

@@ -67,6 +67,7 @@ namespace UnityEngine
             return dst;
         }
 
+        // As the engine's serializer does, a null string or array field comes out empty.
         static void CopyFields(Component src, Component dst, Dictionary<Object, Object> map)
         {
             for (var t = src.GetType(); t != typeof(Object); t = t.BaseType)
@@ -74,6 +75,8 @@ namespace UnityEngine
                 {
                     if (f.IsInitOnly || f.IsNotSerialized || !(f.IsPublic || f.IsDefined(typeof(SerializeField)))) continue;
                     object v = f.GetValue(src);
+                    if (v == null && f.FieldType == typeof(string)) v = "";
+                    if (v == null && f.FieldType.IsArray) v = Array.CreateInstance(f.FieldType.GetElementType(), 0);
                     if (Remap(ref v, map)) f.SetValue(dst, v);
                 }
         }
