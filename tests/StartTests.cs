@@ -1,0 +1,107 @@
+// Jobs 1, 2, 3 and 20: the start, the two logins, and disconnects, against the server stand-in.
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+[Collection("client")]
+public class StartTests
+{
+    [Fact]
+    public void StartReadsTheServerListAndPicksAGameAddress()
+    {
+        Game.Start();
+        Game.Until(() => Game.Window("login") && Game.Screen<Login>("login").WXLoginBtn.activeSelf, "the login button");
+        Assert.Equal("game1.game.example:5055", Core.core.SvrIP);
+        Assert.Equal(new[] { "100000", "550000" }, Core.core.starts);
+        Game.NoExceptions();
+    }
+
+    [Fact]
+    public void StartBranchesOnVersionNoticeAndABadReply()
+    {
+        var server = ServerFixture.Server;
+        server.Version = 2;
+        try
+        {
+            Game.Start();
+            Game.Until(() => Game.Window("login") && Game.Screen<Login>("login").txt.text == "请在浏览器中完成更新和安装", "the update prompt");
+            Assert.Equal("", Core.core.SvrIP);
+        }
+        finally { server.Version = 1; }
+
+        server.Notice = "维护到十点";
+        try
+        {
+            Game.Start(debug: false);
+            Game.Until(() => Game.Window("login") && Game.Find("login", "mantain").activeSelf, "the maintenance screen");
+            Assert.Equal("维护到十点", Game.Screen<Login>("login").notice.text);
+            Assert.False(Game.Screen<Login>("login").WXLoginBtn.activeSelf);
+        }
+        finally { server.Notice = ""; }
+
+        Game.Start();
+        Core.core.SendMessage("OnInfoBack", new Dictionary<byte, object> { { 99, "" } });
+        Game.Wait(0.5f);
+        Assert.Equal("", Core.core.SvrIP);
+        Game.Until(() => Core.core.SvrIP != "", "the info asked again");
+        Game.NoExceptions();
+    }
+
+    [Fact]
+    public void TestIdLoginOpensTheLobby()
+    {
+        Game.Login("7");
+        Assert.False(Game.Window("login"));
+        Assert.Equal("HOM\u20017", Core.joy1.user.nickname);
+        Assert.Equal("ID: " + Core.joy1.user.fakeid, Game.Screen<Lobby>("lobby").ID.text);
+        Game.NoExceptions();
+    }
+
+    [Fact]
+    public void RefusedLoginHintsAndEnablesLoginAgain()
+    {
+        Game.Start();
+        Game.Until(() => Game.Window("login") && Game.Screen<Login>("login").WXLoginBtn.activeSelf, "the login button");
+        Core.joy1.SetUser(null, "nobody", 1, "null");
+        Core.core.Connect();
+        Game.Screen<Login>("login").WXLoginBtn.SetActive(false);
+        Game.Until(() => Game.Screen<Login>("login").WXLoginBtn.activeSelf, "login enabled again");
+        Assert.NotNull(Creat.self.HintWindow);
+        Assert.False(Game.Window("lobby"));
+        Game.NoExceptions();
+    }
+
+    [Fact]
+    public void WeChatLoginSavesTokensAndRefreshesAStaleOne()
+    {
+        Game.Start(debug: false);
+        Game.Until(() => Game.Window("login") && Game.Screen<Login>("login").WXLoginBtn.activeSelf, "the login button");
+        Core.core.GetComponent<Back>().WXGetToken("wxcode1");
+        Game.Until(() => Game.Window("lobby"), "the lobby");
+        var token = PlayerPrefs.GetString("AccessToken");
+        Assert.NotEqual("", PlayerPrefs.GetString("RefreshToken"));
+        Assert.Equal(Core.joy1.user.id, ServerFixture.Server.UserId(Core.joy1.user.unionid));
+        Assert.EndsWith("/96", Core.joy1.user.headimgurl);
+
+        PlayerPrefs.SetString("AccessToken", "stale");
+        Game.Start(debug: false, keepPrefs: true);
+        Game.Until(() => Game.Window("lobby"), "the lobby after a refresh");
+        Assert.NotEqual("stale", PlayerPrefs.GetString("AccessToken"));
+        Game.NoExceptions();
+    }
+
+    [Fact]
+    public void DisconnectsReloadTheScene()
+    {
+        Game.Login("20");
+        Creat.Window("info").GetComponent<info>().Disconnect();
+        Game.Until(() => Game.Window("login"), "the scene reloaded");
+        Assert.False(Game.Window("lobby"));
+
+        Game.Login("20");
+        ServerFixture.Server.Drop(Core.joy1.user.id);
+        Game.Until(() => Game.Logged("连接异常"), "the drop noticed");
+        Game.Until(() => Game.Window("login"), "the scene reloaded after the drop");
+        Game.NoExceptions();
+    }
+}
