@@ -1,6 +1,7 @@
 // The host's part, as the Unity engine does it with the game's one scene: build the scene's root
 // objects that Core's start needs, set the inspector values the code reads, and run the player
 // loop. No windows are built: a window prefab loads as a blank placeholder.
+using System;
 using System.Linq;
 using UnityEngine;
 
@@ -69,6 +70,10 @@ public static class Program
     {
         Scene.Debug = args.Contains("--debug");
         EngineHost.BuildScene = Scene.Build;
-        EngineHost.Run();
+        string shown = "";
+        EngineHost.Run(() =>
+        {
+            if (Core.core && Core.core.SvrIP != shown) Console.WriteLine("game address picked: " + (shown = Core.core.SvrIP));
+        });
     }
 }

@@ -105,9 +105,13 @@ public class PlayTests
 
         Game.Screen<FPFSUM>("FPFSUM").Continue(1);
         Game.Until(() => !Game.Window("FPFSUM") && Game.Window("FPF"), "back at the table");
-        foreach (var bot in bots) bot.Enter(Core.FPFDesk);
+        Game.Wait(0.1f);
+        bots[0].Enter(Core.FPFDesk);
+        Game.Until(() => Game.Find("FPF", "players/1/ready").activeSelf, "the ready mark");
+        bots[1].Enter(Core.FPFDesk);
         Game.Until(() => bots[1].Events.Count(e => e.Code == (byte)Code.evCode.FirstCard) == 2, "the next 局");
         Game.Wait(3f);
+        Assert.False(Game.Find("FPF", "players/1/ready").activeSelf);
         Assert.Equal(2, FPFPlayers.desk.currentround);
         Assert.Equal(21, Cards.Shown().Sum(g => g.Count) + FPFPlayers.Me.downWords.Sum(w => w.cards.Count));
         Game.NoExceptions();

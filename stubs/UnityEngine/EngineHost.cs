@@ -74,14 +74,15 @@ namespace UnityEngine
             if (loadScene) { loadScene = false; LoadScene(); }
         }
 
-        /// <summary>Runs frames at the target frame rate until Application.Quit.</summary>
-        public static void Run()
+        /// <summary>Runs frames at the target frame rate until Application.Quit, calling eachFrame after each.</summary>
+        public static void Run(Action eachFrame)
         {
             LoadScene();
             while (!quit)
             {
                 var start = DateTime.UtcNow;
                 Frame();
+                eachFrame();
                 var left = TimeSpan.FromSeconds(Time.deltaTime) - (DateTime.UtcNow - start);
                 if (left > TimeSpan.Zero) Thread.Sleep(left);
             }

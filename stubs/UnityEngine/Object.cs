@@ -73,7 +73,7 @@ namespace UnityEngine
             for (var t = src.GetType(); t != typeof(Object); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsInitOnly || f.IsNotSerialized || !(f.IsPublic || f.IsDefined(typeof(SerializeField)))) continue;
+                    if (f.IsInitOnly || (f.Attributes & FieldAttributes.NotSerialized) != 0 || !(f.IsPublic || f.IsDefined(typeof(SerializeField)))) continue;
                     object v = f.GetValue(src);
                     if (v == null && f.FieldType == typeof(string)) v = "";
                     if (v == null && f.FieldType.IsArray) v = Array.CreateInstance(f.FieldType.GetElementType(), 0);
@@ -97,7 +97,7 @@ namespace UnityEngine
                 foreach (var item in l) { object e = item; Remap(ref e, map); n.Add(e); }
                 v = n; return true;
             }
-            return v.GetType().IsSerializable;
+            return (v.GetType().Attributes & TypeAttributes.Serializable) != 0;
         }
     }
 
