@@ -59,7 +59,8 @@ public class RoomEndTests
         Game.Screen<FPFSUM>("FPFSUM").Continue(3);
         Game.Until(() => Game.Window("lobby"), "the lobby");
 
-        var records = Creat.Window("Records").GetComponent<battle>();
+        Game.Screen<Lobby>("lobby").OpenWindow("Records");
+        var records = Game.Screen<battle>("Records");
         Game.Until(() => Rows().childCount == 2, "the rooms");
         Assert.Equal("放炮罚[" + desk + "]", Row(1));
         records.GetDetail(Rows().GetChild(1).gameObject);

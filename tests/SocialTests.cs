@@ -12,7 +12,8 @@ public class SocialTests
     public void SmilePhraseChatVoiceAndGiftReachTheTable()
     {
         var bots = Game.Table("14");
-        var talk = Creat.Window("Interaction").GetComponent<Interaction>();
+        Game.Screen<FPF>("FPF").OpenWindow("Interaction");
+        var talk = Game.Screen<Interaction>("Interaction");
         talk.SendChat();
         talk.SendSmile(2);
         Game.Until(() => Game.Find("FPF", "players/0/box/info/head/headmask/smile/0").activeSelf, "the smile");

@@ -98,7 +98,16 @@ public class StartTests
         Game.Until(() => Game.Window("login"), "the scene reloaded");
         Assert.False(Game.Window("lobby"));
 
-        Game.Login("20");
+        Game.Login("201");
+        Game.Screen<Lobby>("lobby").CreatGame();
+        Game.Until(() => FPFPlayers.instance && Core.FPFDesk != 0, "the room");
+        var table = Game.Window("FPF");
+        EngineHost.Press(KeyCode.B);
+        Game.Until(() => Game.Window("FPF") && Game.Window("FPF") != table, "the room entered again by key");
+        EngineHost.Press(KeyCode.D);
+        Game.Until(() => Game.Window("login"), "the scene reloaded by key");
+
+        Game.Login("202");
         ServerFixture.Server.Drop(Core.joy1.user.id);
         Game.Until(() => Game.Logged("连接异常"), "the drop noticed");
         Game.Until(() => Game.Window("login"), "the scene reloaded after the drop");
