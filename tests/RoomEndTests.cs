@@ -12,8 +12,7 @@ public class RoomEndTests
     public void DismissBeforeTheDealAndAtTheTable()
     {
         Game.Login("15");
-        Game.Screen<Lobby>("lobby").CreatGame();
-        Game.Until(() => FPFPlayers.instance && Core.FPFDesk != 0, "the room");
+        Game.CreateRoom();
         var b = Game.Bot("15b");
         b.Enter(Core.FPFDesk);
         var replies = new GameObject("replies").AddComponent<Replies>();
@@ -124,8 +123,7 @@ public class RoomEndTests
         ServerFixture.Server.Charge(Core.joy1.user.id, 3);
         Game.Until(() => Game.Screen<Lobby>("lobby").roomcard.text == cards + 3 + "张", "the charge");
 
-        Game.Screen<Lobby>("lobby").CreatGame();
-        Game.Until(() => FPFPlayers.instance && Core.FPFDesk != 0, "the room");
+        Game.CreateRoom();
         var b = Game.Bot("19b");
         b.Enter(Core.FPFDesk);
         Game.Until(() => Game.Find("FPF", "sameiptip").activeSelf, "the same-IP tip");

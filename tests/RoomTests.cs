@@ -35,8 +35,7 @@ public class RoomTests
     public void CreatGameOpensTheRoomAsItsOwner()
     {
         Game.Login("6");
-        Game.Screen<Lobby>("lobby").CreatGame();
-        Game.Until(() => Game.Window("FPF") && Core.FPFDesk != 0, "the room");
+        Game.CreateRoom();
         Assert.False(Game.Window("lobby"));
         Assert.Equal(0, FPFPlayers.desk.owner);
         Assert.Equal(FPFPlayers.desk.owner, FPFPlayers.desk.yourSeat);
@@ -77,8 +76,7 @@ public class RoomTests
     public void LoginGoesBackToTheRoomOnEitherServer()
     {
         Game.Login("41");
-        Game.Screen<Lobby>("lobby").CreatGame();
-        Game.Until(() => Core.FPFDesk != 0, "the room");
+        Game.CreateRoom();
         int room = Core.FPFDesk;
         Game.PressLogin("41");
         Game.Until(() => Core.FPFDesk == room, "back in the room");
@@ -102,8 +100,7 @@ public class RoomTests
         Game.Until(() => replies.Got.Count == 1, "the shop");
         Assert.NotEmpty(Core.joy1.DeSerialize<MyClasses.Shop>(replies.Got[0][98]).goods);
 
-        Game.Screen<Lobby>("lobby").CreatGame();
-        Game.Until(() => Core.FPFDesk != 0 && FPFPlayers.instance, "the room");
+        Game.CreateRoom();
         Core.joy1.SameIp(true, replies.gameObject, "Reply");
         Core.joy1.LeaveDesk(replies.gameObject, "Reply");
         Game.Until(() => replies.Got.Count == 3 && Game.Window("lobby"), "the leave");

@@ -61,8 +61,7 @@ public class SocialTests
         Assert.False(Game.Logged("ShareScreenShot"));
 
         Game.Login("21", RuntimePlatform.Android);
-        Game.Screen<Lobby>("lobby").CreatGame();
-        Game.Until(() => FPFPlayers.instance && Core.FPFDesk != 0, "the room");
+        Game.CreateRoom();
         FPFPlayers.instance.InvitePal();
         Assert.True(Game.Logged("ShareLink(http://www.game.example/invite, 房间号【" + Core.FPFDesk + "】, 我在 [放炮罚]"));
         Core.core.ShareScreenShot();

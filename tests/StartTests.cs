@@ -10,7 +10,7 @@ public class StartTests
     public void StartReadsTheServerListAndPicksAGameAddress()
     {
         Game.Start();
-        Game.Until(() => Game.Window("login") && Game.Screen<Login>("login").WXLoginBtn.activeSelf, "the login button");
+        Game.UntilLoginButton();
         Assert.Equal("game1.game.example:5055", Core.core.SvrIP);
         Assert.Equal(new[] { "100000", "550000" }, Core.core.starts);
         Game.NoExceptions();
@@ -61,7 +61,7 @@ public class StartTests
     public void RefusedLoginHintsAndEnablesLoginAgain()
     {
         Game.Start();
-        Game.Until(() => Game.Window("login") && Game.Screen<Login>("login").WXLoginBtn.activeSelf, "the login button");
+        Game.UntilLoginButton();
         Core.joy1.SetUser(null, "nobody", 1, "null");
         Core.core.Connect();
         Game.Screen<Login>("login").WXLoginBtn.SetActive(false);
@@ -75,7 +75,7 @@ public class StartTests
     public void WeChatLoginSavesTokensAndRefreshesAStaleOne()
     {
         Game.Start(debug: false);
-        Game.Until(() => Game.Window("login") && Game.Screen<Login>("login").WXLoginBtn.activeSelf, "the login button");
+        Game.UntilLoginButton();
         Core.core.GetComponent<Back>().WXGetToken("wxcode1");
         Game.Until(() => Game.Window("lobby"), "the lobby");
         var token = PlayerPrefs.GetString("AccessToken");
@@ -99,8 +99,7 @@ public class StartTests
         Assert.False(Game.Window("lobby"));
 
         Game.Login("201");
-        Game.Screen<Lobby>("lobby").CreatGame();
-        Game.Until(() => FPFPlayers.instance && Core.FPFDesk != 0, "the room");
+        Game.CreateRoom();
         var table = Game.Window("FPF");
         EngineHost.Press(KeyCode.B);
         Game.Until(() => Game.Window("FPF") && Game.Window("FPF") != table, "the room entered again by key");

@@ -121,10 +121,22 @@ public static class Game
         Wait(0.1f);
     }
 
+    public static void UntilLoginButton()
+    {
+        Until(() => Window("login") && Screen<Login>("login").WXLoginBtn.activeSelf, "the login button");
+    }
+
+    /// <summary>The lobby's create button, up to the room's table started.</summary>
+    public static void CreateRoom()
+    {
+        Screen<Lobby>("lobby").CreatGame();
+        Until(() => FPFPlayers.instance && Core.FPFDesk != 0, "the room");
+    }
+
     public static void PressLogin(string id, RuntimePlatform platform = RuntimePlatform.LinuxPlayer)
     {
         Start(platform: platform);
-        Until(() => Window("login") && Screen<Login>("login").WXLoginBtn.activeSelf, "the login button");
+        UntilLoginButton();
         Screen<Login>("login").TestID.text = id;
         Screen<Login>("login").Go();
     }
@@ -136,8 +148,7 @@ public static class Game
         ServerFixture.Server.NextDeck = deck;
         Screen<Lobby>("lobby").round = round;
         Screen<Lobby>("lobby").xi = xi;
-        Screen<Lobby>("lobby").CreatGame();
-        Until(() => FPFPlayers.instance && Core.FPFDesk != 0, "the room");
+        CreateRoom();
         var bots = new[] { Bot(id + "b"), Bot(id + "c") };
         foreach (var bot in bots) bot.Enter(Core.FPFDesk);
         Until(() => bots[1].Last(Code.evCode.FirstCard) != null, "the deal");
@@ -172,7 +183,6 @@ internal class Bot : IPhotonPeerListener
     readonly List<int> hand = new List<int>();
     int trying;
     bool connected;
-    readonly MyProtoSeril seril = new MyProtoSeril();
 
     public Bot()
     {
@@ -220,8 +230,7 @@ internal class Bot : IPhotonPeerListener
         return Reply;
     }
 
-    public T Read<T>(object bytes) { return (T)seril.Deserialize(new MemoryStream((byte[])bytes), null, typeof(T)); }
-    public byte[] Write(object value) { var m = new MemoryStream(); seril.Serialize(m, value); return m.ToArray(); }
+    public T Read<T>(object bytes) { return Core.joy1.DeSerialize<T>(bytes); }
 
     /// <summary>Creates a room (2 告, 100 息) and returns its number.</summary>
     public int CreateDesk()

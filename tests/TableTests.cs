@@ -16,8 +16,7 @@ public class TableTests
     public void SeatsNamesOwnerAndInviteUntilThree()
     {
         Game.Login("8");
-        Game.Screen<Lobby>("lobby").CreatGame();
-        Game.Until(() => FPFPlayers.instance && Core.FPFDesk != 0, "the room");
+        Game.CreateRoom();
         Game.Wait(0.1f);
         Assert.Equal(new[] { "0", "1", "2" }, Enumerable.Range(0, 3).Select(i => Game.Find("FPF", "players").transform.GetChild(i).name));
         Assert.Equal(Core.joy1.user.nickname, Name(0));

@@ -138,15 +138,6 @@ public partial class StandInServer
         }
     }
 
-    /// <summary>The room number the user sits in, or 0.</summary>
-    public int DeskOf(long userId)
-    {
-        lock (gate)
-        {
-            return users.TryGetValue(userId, out var u) ? u.desk : 0;
-        }
-    }
-
     void Accept(TcpListener listener, int port)
     {
         try
