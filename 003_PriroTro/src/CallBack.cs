@@ -41,7 +41,8 @@ public class CallBack : MonoBehaviour
 		}
 		else
 		{
-			Core.windows["login"].SendMessage("TXT","登陆成功...");
+			if (Core.windows["login"])
+				Core.windows["login"].SendMessage("TXT","登陆成功...");
 			Core.jalrinor.user = Core.jalrinor.DeSerialize<User>(paras[(byte)117]);
 			if (Core.jalrinor.user.game>0 && Core.jalrinor.user.desk>0)
 			{

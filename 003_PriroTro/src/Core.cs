@@ -212,7 +212,7 @@ public class Core : MonoBehaviour
 	}
 
 	void OnConnectionSuccess() {
-		if (!jalrinor.GetInfo)
+		if (!jalrinor.GetInfo && windows["login"])
 		{
 			windows["login"].SendMessage("TXT","连接成功");
 		}

@@ -156,7 +156,7 @@ namespace UnityEngine
                 c.destroyed = true;
                 if (c is MonoBehaviour mb) mb.StopAllCoroutines();
             }
-            foreach (var child in go.transform.children) Destroyed(child.gameObject);
+            foreach (var child in go.m_Transform.children) Destroyed(child.gameObject);
         }
 
         /// <summary>Awake and OnEnable when an object becomes active in the hierarchy; its coroutines stop when it goes.</summary>

@@ -19,6 +19,12 @@ namespace UnityEngine
 
         static bool IsNull(Object o) { return (object)o == null || o.destroyed; }
 
+        // As in the engine, a call on a destroyed object throws.
+        internal void Check()
+        {
+            if (destroyed) throw new MissingReferenceException("The object of type '" + GetType().Name + "' has been destroyed but you are still trying to access it.");
+        }
+
         public static bool operator ==(Object a, Object b)
         {
             if (IsNull(a)) return IsNull(b);
@@ -106,15 +112,16 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         internal bool active = true;
         internal bool asset;
-        public Transform transform { get; private set; }
+        internal readonly Transform m_Transform;
+        public Transform transform { get { Check(); return m_Transform; } }
         public string tag { get; set; } = "Untagged";
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
-            transform = new RectTransform();
-            Attach(transform);
+            m_Transform = new RectTransform();
+            Attach(m_Transform);
             EngineHost.sceneObjects.Add(this);
         }
 
@@ -128,11 +135,12 @@ namespace UnityEngine
         public bool activeSelf { get { return active; } }
         public bool activeInHierarchy
         {
-            get { return !destroyed && !asset && active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+            get { return !destroyed && !asset && active && (m_Transform.parent == null || m_Transform.parent.gameObject.activeInHierarchy); }
         }
 
         public void SetActive(bool value)
         {
+            Check();
             if (active == value) return;
             bool was = activeInHierarchy;
             active = value;
@@ -141,6 +149,7 @@ namespace UnityEngine
 
         public T GetComponent<T>()
         {
+            Check();
             foreach (var c in components)
                 if (!c.destroyed && c is T t) return t;
             return default(T);
@@ -172,6 +181,7 @@ namespace UnityEngine
 
         void Send(string methodName, object value, SendMessageOptions options)
         {
+            Check();
             bool received = false;
             if (activeInHierarchy)
                 foreach (var mb in components.OfType<MonoBehaviour>().ToList())
@@ -189,13 +199,14 @@ namespace UnityEngine
     public class Component : Object
     {
         public GameObject gameObject { get; internal set; }
-        public Transform transform { get { return gameObject.transform; } }
+        GameObject live { get { Check(); return gameObject; } }
+        public Transform transform { get { return live.transform; } }
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-        public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-        public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
-        public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
-        public void SendMessage(string methodName, object value, SendMessageOptions options) { gameObject.SendMessage(methodName, value, options); }
+        public T GetComponent<T>() { return live.GetComponent<T>(); }
+        public void SendMessage(string methodName) { live.SendMessage(methodName); }
+        public void SendMessage(string methodName, object value) { live.SendMessage(methodName, value); }
+        public void SendMessage(string methodName, object value, SendMessageOptions options) { live.SendMessage(methodName, value, options); }
     }
 
     public class Transform : Component

@@ -106,6 +106,11 @@ namespace UnityEngine
 
     public enum LogType { Error, Warning, Log, Exception }
 
+    public class MissingReferenceException : Exception
+    {
+        public MissingReferenceException(string message) : base(message) { }
+    }
+
     public static class Debug
     {
         public static void Log(object message) { Application.Log(message + "", "", LogType.Log); }
