@@ -91,7 +91,7 @@ public class RoomEndTests
         video.RePlay();
         Game.Until(() => Game.Find("FPF", "video").activeSelf && Game.Find("FPF", "video").GetComponent<FPFVideo>() != video, "the replay again");
         Game.Find("FPF", "video").GetComponent<FPFVideo>().Close();
-        Game.Until(() => Game.Window("lobby") && Game.Window("Records"), "the records again");
+        Game.Until(() => Game.Window("lobby") && Game.Window("Records") && !Game.Window("FPF"), "the records again, the table gone");
         Assert.False(FPFVideo.VideoOn);
         Game.NoExceptions();
     }
@@ -106,9 +106,11 @@ public class RoomEndTests
         Game.Wait(0.5f);
         Assert.True(Game.Window("feedback"));
         form.Content.text = "很好玩";
+        form.sender.text = "QQ 12345";
         form.Submit();
         Game.Until(() => !Game.Window("feedback"), "the form closed");
         Assert.True(Game.Hinted("提交反馈成功"));
+        Assert.Contains(ServerFixture.Server.Feedback, f => f.StartsWith("很好玩") && f.Contains("QQ 12345"));
         Game.NoExceptions();
     }
 
@@ -116,11 +118,11 @@ public class RoomEndTests
     public void NoticesChargeStateAndSameIp()
     {
         Game.Login("19");
-        ServerFixture.Server.SendNotice("今晚十点维护");
+        ServerFixture.Server.Command("notice 今晚十点维护");
         Game.Until(() => Game.Window("notify") && Game.Find("notify", "rect/words").GetComponent<Text>().text == "今晚十点维护", "the scrolling notice");
         Game.Until(() => !Game.Window("notify") && Notify.list.Count == 0, "the notice run out");
         int cards = Core.joy1.user.card;
-        ServerFixture.Server.Charge(Core.joy1.user.id, 3);
+        ServerFixture.Server.Command("charge " + Core.joy1.user.fakeid + " 3");
         Game.Until(() => Game.Screen<Lobby>("lobby").roomcard.text == cards + 3 + "张", "the charge");
 
         Game.CreateRoom();

@@ -60,6 +60,7 @@ public static class Game
         Core.jalrinor.ListenServer();
         Core.jalrinor.user = new MyClasses.User();
         FPFPlayers.desk = null;
+        FPFPlayers.instance = null;
         FPFVideo.VideoOn = false;
         Core.FPFDesk = 0;
         Notify.list.Clear();

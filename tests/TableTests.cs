@@ -1,6 +1,8 @@
 // Jobs 8, 9, 10 and 18: sitting at the table, the deal and its arrangement, playing a card, and
 // pause and resume, with two bots at the table on the server stand-in.
+using System.Collections.Generic;
 using System.Linq;
+using ExitGames.Client.Photon;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -36,6 +38,12 @@ public class TableTests
         Game.Until(() => FPFPlayers.desk.players.Count == 3 && !Game.Find("FPF", "desk/invite").activeSelf, "three at the table");
         Assert.Equal("8c", Name(2));
         Assert.Equal("0", Game.Find("FPF", "players/2/box/info/ink/score/Text").GetComponent<Text>().text);
+
+        // A player leaving a full table (the stand-in deals at once, so the event is handed in as the network would).
+        ((IPhotonPeerListener)Core.joy1).OnEvent(new EventData { Code = (byte)Code.evCode.PlayerLeave, Parameters = new Dictionary<byte, object> { { 103, 1 }, { 115, 2 } } });
+        Game.Wait(1f);
+        Assert.True(Game.Find("FPF", "desk/invite").activeSelf);
+        Assert.True(Game.Find("FPF", "players/0/box/waiting").activeSelf);
         Game.NoExceptions();
     }
 

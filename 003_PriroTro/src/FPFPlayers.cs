@@ -172,7 +172,7 @@ public class FPFPlayers : MonoBehaviour
         if (allready)
         {
             allready = false;
-            transform.parent.FindChild("invite").gameObject.SetActive(true);
+            transform.parent.FindChild("desk/invite").gameObject.SetActive(true);
             for (int i = 0; i < 3; i++)
             {
                 Gotoseat(i, false);
@@ -189,7 +189,7 @@ public class FPFPlayers : MonoBehaviour
     void Gotoseat(int i, bool sit)
     {
         if (sit) iTween.MoveTo(transform.GetChild(i).FindChild("box/info").gameObject, transform.GetChild(i).FindChild("box").position, 1);
-        else iTween.MoveTo(transform.GetChild(i).FindChild("box/info").gameObject, transform.GetChild(i).FindChild("waiting").position, 1);
+        else iTween.MoveTo(transform.GetChild(i).FindChild("box/info").gameObject, transform.GetChild(i).FindChild("box/waiting").position, 1);
         StartCoroutine(GotoseatChange(i, sit));
     }
 

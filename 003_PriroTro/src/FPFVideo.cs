@@ -145,7 +145,7 @@ public class FPFVideo : MonoBehaviour
     public void Close()
     {
         VideoOn = false;
-        Destroy(gameObject);
+        if (Core.windows["FPF"]) Destroy(Core.windows["FPF"]);
         Creat.Main("lobby");
         Creat.Window("Records");
     }

@@ -5,7 +5,7 @@
 // (default 127.0.0.1), STANDIN_HTTP_PORT (5080), STANDIN_VERSION (1.0), STANDIN_NOTICE ("").
 // A stand-in, not a game server: plain rules, no scoring tables, no rule variants.
 // This file: connections, the info server and the public controls; Table.cs: the game server;
-// Web.cs: HTTP.
+// Web.cs: HTTP. The operator's notices and card charges are lines on standard input (Command).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -117,6 +117,20 @@ public partial class StandInServer
             users[userId].card += cards;
             Send(userId, Code.evCode.Charge, Ev(99, users[userId].card));
             Flush();
+        }
+    }
+
+    /// <summary>An operator's line from standard input: "notice TEXT" to everyone online, or "charge ID N"
+    /// to the user whose ID the lobby shows.</summary>
+    public void Command(string line)
+    {
+        var words = line.Trim().Split(' ', 3);
+        lock (gate)
+        {
+            var user = words.Length == 3 && long.TryParse(words[1], out long id) ? users.Values.FirstOrDefault(u => u.fakeid == id) : null;
+            if (words[0] == "notice" && words.Length > 1) SendNotice(line.Trim().Substring(6).Trim());
+            else if (words[0] == "charge" && user != null && int.TryParse(words[2], out int n)) Charge(user.id, n);
+            else Console.WriteLine("commands: notice TEXT | charge ID CARDS (ID as the lobby shows it)");
         }
     }
 
@@ -283,6 +297,7 @@ public static class Program
         var s = StandInServer.Start();
         Console.WriteLine("server stand-in on " + s.Bind + ": info " + string.Join(",", StandInServer.InfoPorts)
             + " (JoyInfo), game " + string.Join(",", StandInServer.GamePorts) + " (Joy1ServerGame), http " + s.HttpPort);
+        for (string line; (line = Console.ReadLine()) != null; ) s.Command(line);
         Thread.Sleep(Timeout.Infinite);
     }
 }

@@ -1,5 +1,6 @@
 // The server stand-in's game server (app Joy1ServerGame): users, rooms and the table's plain rules.
 // ChangeState goes to the other seats only: the sender has closed its own table window (Core.OnApplicationPause).
+// A seated player entering again gets its readiness in the reply: its ChangeReady goes to the others only.
 // Xi (息) counted simply by a word's type: 吃 1-2-3 or 2-7-10 = 3, other 吃 = 0, 碰 = 1, 偎 = 3,
 // 跑 = 6, 提 = 9, doubled for big cards; at 胡 the hand's threes of a kind count as 偎 and its runs
 // as 吃. A 局's 胡 scores the winner's xi; jifen: the winner +2 x xi, the other two -xi each.
@@ -71,7 +72,8 @@ public partial class StandInServer
     readonly Dictionary<int, Room> rooms = new Dictionary<int, Room>();
     readonly List<RoomRecord> records = new List<RoomRecord>();
     readonly Dictionary<int, FPFVideos> replays = new Dictionary<int, FPFVideos>();
-    readonly List<string> feedback = new List<string>();
+    /// <summary>The feedback texts received, as the log shows them.</summary>
+    public readonly List<string> Feedback = new List<string>();
     readonly Random random = new Random();
     long nextSpan = 1000;
     int nextReplay = 100000;
@@ -101,7 +103,7 @@ public partial class StandInServer
                 r[98] = Ser(shop);
                 return null;
             case Op.Feedback:
-                feedback.Add(p[99] as string);
+                Feedback.Add(p[99] as string);
                 Console.WriteLine("feedback from " + u.id + ": " + p[99]);
                 return null;
             case Op.CreateDesk:
@@ -242,7 +244,7 @@ public partial class StandInServer
             bool busy = me.State != 0;
             me.State = 0;
             r[100] = Ser(Snapshot(room, seat, false));
-            All(room, E.ChangeReady, Ev(103, 1, 115, seat));
+            All(room, E.ChangeReady, Ev(103, 1, 115, seat), seat);
             if (busy) All(room, E.ChangeState, Ev(103, 1, 115, seat, 116, 0), seat);
         }
         Deal(room);

@@ -191,7 +191,7 @@ namespace PriroTro
         {
             var paras = Dic(go, func);
             paras.Add(105, user.id);
-            paras.Add(99, content+"  id: "+user.id);
+            paras.Add(99, content+"  id: "+user.id+"  sender: "+sender);
             peer.OpCustom((byte)OpCode.Feedback, paras, true);
         }
 
