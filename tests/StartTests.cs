@@ -1,4 +1,5 @@
-// Jobs 1, 2, 3 and 20: the start, the two logins, and disconnects, against the server stand-in.
+// Jobs 1, 2, 3, 20 and 24: the start, the two logins, disconnects, and the back key's quit, against
+// the server stand-in.
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
@@ -110,6 +111,39 @@ public class StartTests
         ServerFixture.Server.Drop(Core.joy1.user.id);
         Game.Until(() => Game.Logged("连接异常"), "the drop noticed");
         Game.Until(() => Game.Window("login"), "the scene reloaded after the drop");
+        Game.NoExceptions();
+    }
+
+    [Fact]
+    public void BackKeyOnceIsForgottenTwiceQuits()
+    {
+        foreach (var lobby in new[] { false, true })
+        {
+            Game.Start();
+            float at = -1;
+            int presses = 0;
+            EngineHost.Run(() =>
+            {
+                if (at < 0)
+                {
+                    if (!lobby) Game.UntilLoginButton();
+                    else
+                    {
+                        Game.Login("24");
+                        Game.Screen<Lobby>("lobby").Benifit();
+                        Game.Wait(0.5f);
+                        Game.Screen<Lobby>("lobby").Benifit();
+                        Game.Until(() => Game.Hinted("福利已经领取过了"), "the benefit refused");
+                    }
+                    at = Time.time;
+                }
+                float t = Time.time - at;
+                if (presses < 3 && t >= new[] { 0f, 2.5f, 2.8f }[presses]) { EngineHost.Press(KeyCode.Escape); presses++; }
+                Assert.True(t < 6, "no quit after the second press");
+                if (t > 0.1f && t < 1) Assert.True(Game.Hinted(lobby ? "福利已经领取过了" : "再按一次退出游戏"), "the hint");
+            });
+            Assert.True(Time.time - at > 4.5f, "quit before the second press");
+        }
         Game.NoExceptions();
     }
 }

@@ -77,6 +77,7 @@ namespace UnityEngine
         /// <summary>Runs frames at the target frame rate until Application.Quit, calling eachFrame after each.</summary>
         public static void Run(Action eachFrame)
         {
+            quit = false;
             LoadScene();
             while (!quit)
             {
