@@ -67,9 +67,12 @@ public class RoomEndTests
         records.GetDetail(Rows().GetChild(1).gameObject);
         Game.Until(() => Rows().childCount == 2 && Row(1).StartsWith("第 1 局 - ID: "), "the jus");
         string id = Rows().GetChild(1).name;
+        records.gameObject.SendMessage("GetJus", new Dictionary<byte, object> { { 98, Core.joy1.Serialize(new MyClasses.Battle()) } });
+        Assert.True(records.norecords.activeSelf);
         records.Back();
         Game.Wait(0.1f);
         Assert.Equal("第 1 告", Row(1));
+        Assert.False(records.norecords.activeSelf);
 
         records.FindVideo("abc");
         Assert.True(Game.Hinted("请输入录像的ID号"));

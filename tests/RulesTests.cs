@@ -62,6 +62,23 @@ public class RulesTests
         chi.Cancle();
         Assert.True(Game.Find("FPF", "action").activeSelf);
         Assert.False(chi.selecting.activeSelf);
+
+        chi = Chi("3 3 1 2 2 4 4 5");
+        chi.Go(3);
+        chi.SelectOne(Game.Find("FPF", "bichi/selecting/0"));
+        Game.Wait(0.1f);
+        chi.SelectOne(Game.Find("FPF", "bichi/selecting/0"));
+        Game.Wait(0.1f);
+        for (int n = 0; n < 2; n++) // the two chosen groups, the first shown deleted each time
+        {
+            var selected = Enumerable.Range(0, chi.selected.transform.childCount).Select(i => chi.selected.transform.GetChild(i));
+            chi.Del(selected.First(g => g.name != "tpl" && g.FindChild("0") != null).gameObject);
+            Game.Wait(0.1f);
+        }
+        Assert.Equal(new[] { "2-3-4", "3-4-5", "1-2-3" }, Offered());
+        Assert.False(chi.selected.activeSelf);
+        Assert.Contains(">吃<", chi.tip.text);
+        Game.NoExceptions();
     }
 
     [Fact]

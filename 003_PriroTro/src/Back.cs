@@ -41,6 +41,11 @@ public class Back : MonoBehaviour {
 		{
 
 			JsonData jd=JsonMapper.ToObject(www.text);
+			if (jd.ContainsKey("errcode"))
+			{
+				Core.windows["login"].SendMessage("TXT", "微信登陆Apply:" + jd["errcode"]);
+				yield break;
+			}
 			Core.jalrinor.SetRefreshToken((string)jd["refresh_token"]);
 			Core.jalrinor.SetAccessToken((string)jd["access_token"]);
 			Core.jalrinor.SetOpenID((string)jd["openid"]);

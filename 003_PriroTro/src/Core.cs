@@ -439,7 +439,7 @@ public class Core : MonoBehaviour
 
 	IEnumerator log(string msg)
 	{
-		WWW www = new WWW("http://download.game.example/log.php?log=-----------Client-"+msg);
+		WWW www = new WWW("http://download.game.example/log.php?log=-----------Client-"+System.Uri.EscapeDataString(msg));
 		yield return www;
 	}
 

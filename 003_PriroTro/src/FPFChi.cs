@@ -45,7 +45,7 @@ public class FPFChi : MonoBehaviour
      public void Go(int eatcard)
      {
          transform.parent.FindChild("action").gameObject.SetActive(false);
-         tip.text = "请选择要 <color=yelow>吃</color> 的牌";
+         tip.text = "请选择要 <color=yellow>吃</color> 的牌";
          Selectdgroups.Clear();
          groups.Clear();
          this.eatcard = eatcard;
@@ -62,7 +62,7 @@ public class FPFChi : MonoBehaviour
              if (cardsarry[i] > 2)
              {
                  cardsarry[i] = 0;
-                 allcards.Remove(i);
+                 allcards.RemoveAll(c => c == i);
              }
          }
          allcards.Add(eatcard);
@@ -209,9 +209,9 @@ public class FPFChi : MonoBehaviour
      {
          selected.SetActive(Selectdgroups.Count > 0);
          if (Selectdgroups.Count == 0)
-             tip.text = "请选择要 <color=yelow>吃</color> 的牌";
+             tip.text = "请选择要 <color=yellow>吃</color> 的牌";
          else
-             tip.text = "请选择要 <color=yelow>比</color> 的牌";
+             tip.text = "请选择要 <color=yellow>比</color> 的牌";
          for (int i = 4; i < selected.transform.childCount; i++)
          {
              Destroy(selected.transform.GetChild(i).gameObject);
@@ -277,6 +277,7 @@ public class FPFChi : MonoBehaviour
              {
                  selected.SetActive(false);
              }
+             ShowSelected();
 
              GetAllGroup();
              ShowSelecting();

@@ -31,6 +31,7 @@ public class FPFSUM : MonoBehaviour
             Creat.Main("lobby");
             Creat.Window("Records");
             Destroy(gameObject);
+            return;
         }
         if (who == 1)
         {

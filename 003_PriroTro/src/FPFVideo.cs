@@ -181,7 +181,7 @@ public class FPFVideo : MonoBehaviour
 
     void PlayBack(Dictionary<byte, object> paras)
     {
-        if (Core.HasError(paras)) return;
+        if (Core.HasError(paras)) { c_replay.interactable = true; return; }
         if (Core.windows["lobby"]) Destroy(Core.windows["lobby"]);
         fpfvideos = Core.joy1.DeSerialize<FPFVideos>(paras[118]);
         FPFPlayers.desk = fpfvideos.desk;

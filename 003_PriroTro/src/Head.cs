@@ -21,6 +21,7 @@ public class Head : MonoBehaviour {
 
     public void Init(string url)
     {
+        StopAllCoroutines();
         if (url == "null")
         {
             Show();

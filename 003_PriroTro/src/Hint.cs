@@ -51,8 +51,8 @@ public class Hint : MonoBehaviour {
     IEnumerator Delay(float delay, float time)
     {
         yield return new WaitForSeconds(delay);
-        transform.FindChild("back").gameObject.SetActive(false);
-        transform.FindChild("content").gameObject.SetActive(false);
+        transform.FindChild("back").gameObject.SetActive(true);
+        transform.FindChild("content").gameObject.SetActive(true);
         yield return new WaitForSeconds(time);
         Destroy(gameObject);
     }

@@ -26,6 +26,7 @@ public class Lobby : MonoBehaviour {
 
     void RefreshCard(Dictionary<byte,object> paras)
     {
+        if (Core.HasError(paras)) return;
         Core.joy1.user.card = (int)paras[(byte)99];
         roomcard.text = Core.joy1.user.card + "张";
     }

@@ -14,6 +14,7 @@ public class PHZCard : MonoBehaviour, IPointerEnterHandler, IDragHandler, IBegin
     public static int Targetcase = -1;
     Transform lastcase;
     int cursibling = -1;
+    bool dragged = false;   //这次拖动是否被接受
     public static bool moving = false;  //开始及过程中阻断其他输入
     public static GameObject draging = null;
     void Start()
@@ -81,6 +82,7 @@ public class PHZCard : MonoBehaviour, IPointerEnterHandler, IDragHandler, IBegin
             return;
         }
         DragingCard = this;
+        dragged = true;
         TouchPoint = GetPoint(begin.position);
         lastcase = transform.parent;
         Targetcase = CurrentCase.GetSiblingIndex();
@@ -113,6 +115,11 @@ public class PHZCard : MonoBehaviour, IPointerEnterHandler, IDragHandler, IBegin
     }
     public void OnEndDrag(PointerEventData end)
     {
+        if (!dragged)
+        {
+            return;
+        }
+        dragged = false;
         if (FPFOutCard.Confirm)
         {
             if (CheckWei())

@@ -34,6 +34,7 @@ public class Smile : MonoBehaviour {
 			loop = 3;break;
 		}
 		sprites = Resources.LoadAll<Sprite>("Smile/"+anim); 
+		StopAllCoroutines ();
 		StartCoroutine (Play());
 	}
 	IEnumerator Play(){

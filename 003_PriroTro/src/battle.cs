@@ -71,9 +71,7 @@ public class battle : MonoBehaviour {
 	private void SetJus(MyClasses.Battle bt)
 	{
 		step = 3;
-		if (bt.battle.Count == 0) {
-			norecords.SetActive (true);	
-		}
+		norecords.SetActive (bt.battle.Count == 0);
 		// Child 0 is the hidden template that every row is cloned from, so it is kept while the
 		// other rows are destroyed.
 		for (int i = 1; i < layout.childCount; i++)
@@ -116,9 +114,7 @@ public class battle : MonoBehaviour {
 		} else {
 			step = 2;	
 		}
-		if (bt.battle.Count == 0) {
-			norecords.SetActive (true);	
-		}
+		norecords.SetActive (bt.battle.Count == 0);
 		for (int i = 1; i < layout.childCount; i++)
 		{
 			Destroy(layout.GetChild(i).gameObject);
