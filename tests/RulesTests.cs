@@ -21,12 +21,18 @@ public class RulesTests
         return Game.Find("FPF", "bichi").GetComponent<FPFChi>();
     }
 
-    static string[] Offered(string path = "bichi/selecting")
+    /// <summary>The card groups shown in a list (the offered ones, or the chosen ones under "bichi/selected").</summary>
+    static IEnumerable<Transform> Groups(string path)
     {
         var list = Game.Find("FPF", path).transform;
-        if (!list.gameObject.activeSelf) return new string[0];
+        if (!list.gameObject.activeSelf) return new Transform[0];
         return Enumerable.Range(0, list.childCount).Select(i => list.GetChild(i))
-            .Where(g => g.name != "tpl" && g.name != "cancle" && g.gameObject.activeSelf && g.FindChild("0") != null)
+            .Where(g => g.name != "tpl" && g.name != "cancle" && g.gameObject.activeSelf && g.FindChild("0") != null);
+    }
+
+    static string[] Offered()
+    {
+        return Groups("bichi/selecting")
             .Select(g => string.Join("-", Enumerable.Range(0, 3).Select(j => g.FindChild(j + "").GetComponent<Image>().sprite.name.Substring(5)))).ToArray();
     }
 
@@ -71,8 +77,7 @@ public class RulesTests
         Game.Wait(0.1f);
         for (int n = 0; n < 2; n++) // the two chosen groups, the first shown deleted each time
         {
-            var selected = Enumerable.Range(0, chi.selected.transform.childCount).Select(i => chi.selected.transform.GetChild(i));
-            chi.Del(selected.First(g => g.name != "tpl" && g.FindChild("0") != null).gameObject);
+            chi.Del(Groups("bichi/selected").First().gameObject);
             Game.Wait(0.1f);
         }
         Assert.Equal(new[] { "2-3-4", "3-4-5", "1-2-3" }, Offered());
