@@ -106,7 +106,21 @@ public class RulesTests
         Core.joy1.RefreshCard(kept.gameObject, "Reply");
         Game.Until(() => kept.Got.Count == 1, "the second reply");
         Assert.Equal(Core.joy1.user.card, kept.Got[0][99]);
+        Assert.Empty(Callbacks()); // the destroyed object's request is let go with its reply
+
+        Core.joy1.RefreshCard(kept.gameObject, "Reply"); // its reply is lost with the connection
+        var user = Core.joy1.user;
+        Core.jalrinor.DisconnectServer();
+        Core.core.Connect();
+        Game.Until(() => Core.joy1.user != user, "the login on the new connection");
+        Game.Until(() => Callbacks().Count == 0, "the lost request let go", 2);
+        Assert.Single(kept.Got);
         Game.NoExceptions();
+    }
+
+    static Dictionary<int, GameObject> Callbacks()
+    {
+        return (Dictionary<int, GameObject>)typeof(PriroTro.Joy1Client).GetField("gameObjects", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Core.joy1);
     }
 
     [Fact]

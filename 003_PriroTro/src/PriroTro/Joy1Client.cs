@@ -453,6 +453,7 @@ namespace PriroTro
             switch (statusCode)
             {
                 case StatusCode.Connect:
+                    gameObjects.Clear(); // no reply to a request made before this connection can come any more
 
                     EventListenner.SendMessage("OnConnectionSuccess");
 					if (GetInfo)
@@ -546,8 +547,9 @@ namespace PriroTro
             {
                 EventListenner.SendMessage("OnInfoBack", paras);
             }
-            if (paras.ContainsKey((byte)ParameterCode.Stamp) && gameObjects[(int)paras[(byte)ParameterCode.Stamp]])
+            if (paras.ContainsKey((byte)ParameterCode.Stamp))
             {
+                if (gameObjects[(int)paras[(byte)ParameterCode.Stamp]])
 				gameObjects[(int)paras[(byte)ParameterCode.Stamp]].SendMessage((string)paras[(byte)ParameterCode.CallBack], paras, SendMessageOptions.DontRequireReceiver);
                 if(gameObjects.ContainsKey((int)paras[(byte)ParameterCode.Stamp]))
                     gameObjects.Remove((int)paras[(byte)ParameterCode.Stamp]);
