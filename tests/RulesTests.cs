@@ -110,7 +110,7 @@ public class RulesTests
 
         Core.joy1.RefreshCard(kept.gameObject, "Reply"); // its reply is lost with the connection
         var user = Core.joy1.user;
-        Core.jalrinor.DisconnectServer();
+        Core.joy1.DisconnectServer();
         Core.core.Connect();
         Game.Until(() => Core.joy1.user != user, "the login on the new connection");
         Game.Until(() => Callbacks().Count == 0, "the lost request let go", 2);

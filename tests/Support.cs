@@ -53,12 +53,12 @@ public static class Game
         foreach (var bot in bots) bot.Peer.Disconnect();
         bots.Clear();
         AutoCancel = false;
-        Core.jalrinor.Connetothsvr = false;
-        Core.jalrinor.GetInfo = false;
+        Core.joy1.Connetothsvr = false;
+        Core.joy1.GetInfo = false;
         CallBack.ReLoadOnDisconnect = false;
-        Core.jalrinor.DisconnectServer();
-        Core.jalrinor.ListenServer();
-        Core.jalrinor.user = new MyClasses.User();
+        Core.joy1.DisconnectServer();
+        Core.joy1.ListenServer();
+        Core.joy1.user = new MyClasses.User();
         FPFPlayers.desk = null;
         FPFPlayers.instance = null;
         FPFVideo.VideoOn = false;

@@ -19,7 +19,7 @@ public class Back : MonoBehaviour {
 
 	public void CheckAccessToken()
 	{
-		if (Core.jalrinor.AccessToken != string.Empty && Core.jalrinor.OpenID != string.Empty)
+		if (Core.joy1.AccessToken != string.Empty && Core.joy1.OpenID != string.Empty)
 		{
 			StartCoroutine(WXCheckToken());   
 		}
@@ -31,7 +31,7 @@ public class Back : MonoBehaviour {
 
 	private IEnumerator WXApplyToken(string code)
 	{
-		string url = Core.jalrinor.GetApplyTokenURL(code);
+		string url = Core.joy1.GetApplyTokenURL(code);
         Debug.Log("WXApplyToken");
 		WWW www = new WWW(url);
 
@@ -46,9 +46,9 @@ public class Back : MonoBehaviour {
 				Core.windows["login"].SendMessage("TXT", "微信登陆Apply:" + jd["errcode"]);
 				yield break;
 			}
-			Core.jalrinor.SetRefreshToken((string)jd["refresh_token"]);
-			Core.jalrinor.SetAccessToken((string)jd["access_token"]);
-			Core.jalrinor.SetOpenID((string)jd["openid"]);
+			Core.joy1.SetRefreshToken((string)jd["refresh_token"]);
+			Core.joy1.SetAccessToken((string)jd["access_token"]);
+			Core.joy1.SetOpenID((string)jd["openid"]);
 
 			PlayerPrefs.SetString("RefreshToken",(string)jd["refresh_token"]);
 			PlayerPrefs.SetString("AccessToken",(string)jd["access_token"]);
@@ -64,7 +64,7 @@ public class Back : MonoBehaviour {
 
 	private IEnumerator WXCheckToken()
 	{
-		string url = Core.jalrinor.GetCheckTokenURL();
+		string url = Core.joy1.GetCheckTokenURL();
 
 		WWW www = new WWW(url);
 
@@ -91,7 +91,7 @@ public class Back : MonoBehaviour {
 
 	private IEnumerator WXRefreshToken()
 	{
-		string url = Core.jalrinor.GetRefreshTokenURL();
+		string url = Core.joy1.GetRefreshTokenURL();
 
 		WWW www = new WWW(url);
 
@@ -108,9 +108,9 @@ public class Back : MonoBehaviour {
 				errorcode=0;
 			}
 			if(errorcode==0){
-				Core.jalrinor.SetRefreshToken((string)jd["refresh_token"]);
-				Core.jalrinor.SetAccessToken((string)jd["access_token"]);
-				Core.jalrinor.SetOpenID((string)jd["openid"]);
+				Core.joy1.SetRefreshToken((string)jd["refresh_token"]);
+				Core.joy1.SetAccessToken((string)jd["access_token"]);
+				Core.joy1.SetOpenID((string)jd["openid"]);
 				PlayerPrefs.SetString("RefreshToken",(string)jd["refresh_token"]);
 				PlayerPrefs.SetString("AccessToken",(string)jd["access_token"]);
 				PlayerPrefs.SetString("OpenID",(string)jd["openid"]);
@@ -138,7 +138,7 @@ public class Back : MonoBehaviour {
 
 	private IEnumerator WXGetUserInfo()
 	{
-		string url = Core.jalrinor.GetUserInfoURL();
+		string url = Core.joy1.GetUserInfoURL();
 
 		WWW www = new WWW(url);
 
@@ -154,7 +154,7 @@ public class Back : MonoBehaviour {
 			if(sex==0)sex=1;
 			string  nickname = (string)jd["nickname"];
 			nickname = nickname.Replace("'",string.Empty);
-			Core.jalrinor.SetUser(unionid,nickname,sex,headurl);
+			Core.joy1.SetUser(unionid,nickname,sex,headurl);
 			Core.core.Connect();
             Core.windows["login"].SendMessage("TXT", "微信登陆成功,开始连接服务器");
 		}

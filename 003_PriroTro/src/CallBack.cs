@@ -28,10 +28,10 @@ public class CallBack : MonoBehaviour
 	{
 		if (paras.ContainsKey((byte)69))
 		{
-			if (Core.jalrinor.Connetothsvr)
+			if (Core.joy1.Connetothsvr)
 			{
-				Core.jalrinor.Connetothsvr = false;
-				Core.jalrinor.DisconnectServer();
+				Core.joy1.Connetothsvr = false;
+				Core.joy1.DisconnectServer();
 			}
 			else
 			{
@@ -43,17 +43,17 @@ public class CallBack : MonoBehaviour
 		{
 			if (Core.windows["login"])
 				Core.windows["login"].SendMessage("TXT","登陆成功...");
-			Core.jalrinor.user = Core.jalrinor.DeSerialize<User>(paras[(byte)117]);
-			if (Core.jalrinor.user.game>0 && Core.jalrinor.user.desk>0)
+			Core.joy1.user = Core.joy1.DeSerialize<User>(paras[(byte)117]);
+			if (Core.joy1.user.game>0 && Core.joy1.user.desk>0)
 			{
-				Debug.Log(Core.jalrinor.user.desk);
-				if (Core.jalrinor.user.game == phzgame.FPF1 && Core.windows["login"])
+				Debug.Log(Core.joy1.user.desk);
+				if (Core.joy1.user.game == phzgame.FPF1 && Core.windows["login"])
 				{
 					Core.windows["login"].SendMessage("TXT","回到放炮罚房间...");
-					int desk = Core.jalrinor.user.desk;
-					if (Core.jalrinor.Connetothsvr)
+					int desk = Core.joy1.user.desk;
+					if (Core.joy1.Connetothsvr)
 					{
-						Core.jalrinor.Connetothsvr = false;
+						Core.joy1.Connetothsvr = false;
 					}
 					for (int i=0;i<Core.core.ips.Length;i++)
 					{
@@ -63,7 +63,7 @@ public class CallBack : MonoBehaviour
 						{
 							if (Core.core.SvrIP == Core.core.ips[i])
 							{
-								Core.jalrinor.EnterDesk(phzgame.FPF1,desk,gameObject,"EnterFPFDesk");
+								Core.joy1.EnterDesk(phzgame.FPF1,desk,gameObject,"EnterFPFDesk");
 							}
 							else
 							{
@@ -74,10 +74,10 @@ public class CallBack : MonoBehaviour
 					}
 				}
 			}
-			else if (Core.jalrinor.Connetothsvr)
+			else if (Core.joy1.Connetothsvr)
 			{
-				Core.jalrinor.Connetothsvr = false;
-				Core.jalrinor.EnterDesk(phzgame.FPF1,Core.core.nextroomname,gameObject,"EnterFPFDesk");
+				Core.joy1.Connetothsvr = false;
+				Core.joy1.EnterDesk(phzgame.FPF1,Core.core.nextroomname,gameObject,"EnterFPFDesk");
 			}
 			else
 			{
@@ -99,7 +99,7 @@ public class CallBack : MonoBehaviour
 
 	public void OnSelfDisconnect()
 	{
-		if (Core.jalrinor.GetInfo)
+		if (Core.joy1.GetInfo)
 		{
 			if (Core.core.SvrIP == string.Empty)
 			{
@@ -107,10 +107,10 @@ public class CallBack : MonoBehaviour
 			}
 			else
 			{
-				Core.jalrinor.GetInfo=false;
+				Core.joy1.GetInfo=false;
 			}
 		}
-		else if (Core.jalrinor.Connetothsvr)
+		else if (Core.joy1.Connetothsvr)
 		{
 			Core.core.OnCTOSDisconnect();
 		}
@@ -142,7 +142,7 @@ public class CallBack : MonoBehaviour
 		}
 		else
 		{
-			FPFPlayers.desk = Core.jalrinor.DeSerialize<FPFDesk>(paras[(byte)100]);
+			FPFPlayers.desk = Core.joy1.DeSerialize<FPFDesk>(paras[(byte)100]);
 			if (Core.windows["inputPassWord"])
 			{
 				Destroy(Core.windows["inputPassWord"]);
@@ -171,7 +171,7 @@ public class CallBack : MonoBehaviour
 	{
 		if (Core.windows["FPF"])
 		{
-			FPFPlayers.instance.NewPlayer(Core.jalrinor.DeSerialize<FPFPlayer>(paras[(byte)112]));
+			FPFPlayers.instance.NewPlayer(Core.joy1.DeSerialize<FPFPlayer>(paras[(byte)112]));
 		}
 	}
 
@@ -196,7 +196,7 @@ public class CallBack : MonoBehaviour
 		Core.FPFDesk = 0;
 		if (paras.ContainsKey((byte)114))
 		{
-			FPFSUM.result = Core.jalrinor.DeSerialize<FPFResult>(paras[(byte)114]);
+			FPFSUM.result = Core.joy1.DeSerialize<FPFResult>(paras[(byte)114]);
 			Creat.Window("FPFSUM");
 		}
 		else
@@ -259,7 +259,7 @@ public class CallBack : MonoBehaviour
 	{
 		if (Core.windows["FPF"])
 		{
-			FPFPlayers.instance.OutWord((int)paras[(byte)115],Core.jalrinor.DeSerialize<FPFWord>(paras[(byte)119]));
+			FPFPlayers.instance.OutWord((int)paras[(byte)115],Core.joy1.DeSerialize<FPFWord>(paras[(byte)119]));
 		}
 	}
 
@@ -276,7 +276,7 @@ public class CallBack : MonoBehaviour
 	{
 		if (Core.windows["FPF"])
 		{
-			FPFPlayers.instance.OutWord((int)paras[(byte)115],Core.jalrinor.DeSerialize<FPFWord>(paras[(byte)119]));
+			FPFPlayers.instance.OutWord((int)paras[(byte)115],Core.joy1.DeSerialize<FPFWord>(paras[(byte)119]));
 		}
 	}
 
@@ -284,7 +284,7 @@ public class CallBack : MonoBehaviour
 	{
 		if (Core.windows["FPF"])
 		{
-			FPFPlayers.instance.OutWord((int)paras[(byte)115],Core.jalrinor.DeSerialize<FPFWord>(paras[(byte)119]));
+			FPFPlayers.instance.OutWord((int)paras[(byte)115],Core.joy1.DeSerialize<FPFWord>(paras[(byte)119]));
 		}
 	}
 
@@ -292,7 +292,7 @@ public class CallBack : MonoBehaviour
 	{
 		if (Core.windows["FPF"])
 		{
-			FPFPlayers.instance.OutWord((int)paras[(byte)115],Core.jalrinor.DeSerialize<FPFWord>(paras[(byte)119]));
+			FPFPlayers.instance.OutWord((int)paras[(byte)115],Core.joy1.DeSerialize<FPFWord>(paras[(byte)119]));
 		}
 	}
 
@@ -300,7 +300,7 @@ public class CallBack : MonoBehaviour
 	{
 		if (Core.windows["FPF"])
 		{
-			FPFPlayers.instance.OutChi((int)paras[(byte)115],Core.jalrinor.DeSerialize<FPFChiWords>(paras[(byte)119]));
+			FPFPlayers.instance.OutChi((int)paras[(byte)115],Core.joy1.DeSerialize<FPFChiWords>(paras[(byte)119]));
 		}
 	}
 
@@ -308,7 +308,7 @@ public class CallBack : MonoBehaviour
 	{
 		if (Core.windows["FPF"])
 		{
-			FPFHuPengChiBoard board = Core.jalrinor.DeSerialize<FPFHuPengChiBoard>(paras[(byte)98]);
+			FPFHuPengChiBoard board = Core.joy1.DeSerialize<FPFHuPengChiBoard>(paras[(byte)98]);
 			string nickname = FPFPlayers.GetPlayer((int)paras[(byte)115]).nickname;
 			Debug.Log(nickname + " - " + (board.hu?"胡 ":" ") + (board.peng?"碰 ":" ") + (board.chi?"吃 ":" "));
 			if ((int)paras[(byte)115] == FPFPlayers.desk.yourSeat)
@@ -341,7 +341,7 @@ public class CallBack : MonoBehaviour
 
 		if (Core.windows["FPF"])
 		{
-			FPFSUM.result = Core.jalrinor.DeSerialize<FPFResult>(paras[(byte)114]);
+			FPFSUM.result = Core.joy1.DeSerialize<FPFResult>(paras[(byte)114]);
 			Creat.Window("FPFSUM");
 		}
 	}
@@ -351,7 +351,7 @@ public class CallBack : MonoBehaviour
 	{
 		if (Core.windows["FPF"])
 		{
-			FPFSUM.result = Core.jalrinor.DeSerialize<FPFResult>(paras[(byte)114]);
+			FPFSUM.result = Core.joy1.DeSerialize<FPFResult>(paras[(byte)114]);
 			Core.windows["FPF"].SendMessage("HuangZhuang");
 		}
 	}
@@ -392,7 +392,7 @@ public class CallBack : MonoBehaviour
 
 	void BreakBoard(Dictionary<byte,object> paras)
 	{
-		global::BreakBoard.board = Core.jalrinor.DeSerialize<BreakDeskBoard>(paras[(byte)98]);
+		global::BreakBoard.board = Core.joy1.DeSerialize<BreakDeskBoard>(paras[(byte)98]);
 		if (Core.windows["BreakDeskBoard"])
 		{
 			Core.windows["BreakDeskBoard"].SendMessage("Start");
@@ -429,7 +429,7 @@ public class CallBack : MonoBehaviour
 	}
 	void Charge(Dictionary<byte,object> paras)
 	{
-		Core.jalrinor.user.card = (int)paras[(byte)99];
+		Core.joy1.user.card = (int)paras[(byte)99];
 		if (Core.windows["lobby"])
 		{
 			Core.windows["lobby"].SendMessage("Refresh");

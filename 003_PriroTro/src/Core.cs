@@ -8,8 +8,7 @@ using LitJson;
 public class Core : MonoBehaviour 
 {
 	public static Core core;
-	public static Joy1Client jalrinor = new Joy1Client();
-	public static Joy1Client joy1 { get { return jalrinor; } }
+	public static Joy1Client joy1 = new Joy1Client();
 	public static Dictionary<string,GameObject> windows = new Dictionary<string,GameObject>();
 	public static Dictionary<string,Sprite> Sprites = new Dictionary<string,Sprite>();
 
@@ -52,7 +51,7 @@ public class Core : MonoBehaviour
 		SetScaleFactor();
 		core = this;
 		SetUp();
-		jalrinor.SetEventListenner(gameObject);
+		joy1.SetEventListenner(gameObject);
 	}
 
 	void Start() 
@@ -76,8 +75,8 @@ public class Core : MonoBehaviour
 
 	public void Init()
 	{
-		jalrinor.GetInfo = true;
-		jalrinor.ConnectInitServer("info"+init+".game.example:504"+init,"JoyInfo");
+		joy1.GetInfo = true;
+		joy1.ConnectInitServer("info"+init+".game.example:504"+init,"JoyInfo");
 		init += 1;
 		if (init > 4)
 		{
@@ -114,7 +113,7 @@ public class Core : MonoBehaviour
 
 	public void Connect()
 	{
-		jalrinor.ConnectServer(SvrIP,"Joy1ServerGame");
+		joy1.ConnectServer(SvrIP,"Joy1ServerGame");
 	}
 
 	void OnInfoBack(Dictionary<byte,object> paras)
@@ -140,8 +139,8 @@ public class Core : MonoBehaviour
 			Debug.Log(total);
 			if (ver != version)
 			{
-				jalrinor.Connetothsvr = false;
-				jalrinor.GetInfo=false;
+				joy1.Connetothsvr = false;
+				joy1.GetInfo=false;
 				windows["login"].SendMessage("StartUpdate");
 				if (Application.platform == RuntimePlatform.Android)
 				{
@@ -173,8 +172,8 @@ public class Core : MonoBehaviour
 				{
 					if (PlayerPrefs.HasKey("AccessToken"))
 					{
-						jalrinor.Connetothsvr = false;
-						jalrinor.GetInfo=false;
+						joy1.Connetothsvr = false;
+						joy1.GetInfo=false;
 						windows["login"].SendMessage("TXT","正在登陆..");
 						WXLogin();
 					}
@@ -191,11 +190,11 @@ public class Core : MonoBehaviour
 					weihu=true;
 				}
 			}
-			jalrinor.DisconnectServer();
+			joy1.DisconnectServer();
 		}
 		else
 		{
-			jalrinor.DisconnectServer();
+			joy1.DisconnectServer();
 			StartCoroutine(waitreinit());
 		}
 	}
@@ -212,7 +211,7 @@ public class Core : MonoBehaviour
 	}
 
 	void OnConnectionSuccess() {
-		if (!jalrinor.GetInfo && windows["login"])
+		if (!joy1.GetInfo && windows["login"])
 		{
 			windows["login"].SendMessage("TXT","连接成功");
 		}
@@ -229,23 +228,23 @@ public class Core : MonoBehaviour
 		if (Input.GetKeyDown(KeyCode.D))
 		{
 			CallBack.ReLoadOnDisconnect = true;
-			jalrinor.DisconnectServer();
+			joy1.DisconnectServer();
 		}
 
 		if (Input.GetKeyDown(KeyCode.B))
 		{
-			jalrinor.EnterDesk(phzgame.FPF1,PlayerPrefs.GetInt("room"),CallBack.instance.gameObject,"EnterFPFDesk");
+			joy1.EnterDesk(phzgame.FPF1,PlayerPrefs.GetInt("room"),CallBack.instance.gameObject,"EnterFPFDesk");
 		}
 	}
 
 	public void DisConnect()
 	{
-		jalrinor.DisconnectServer();
+		joy1.DisconnectServer();
 	}
 
 	void FixedUpdate()
 	{
-		jalrinor.ListenServer();
+		joy1.ListenServer();
 	}
 
 	public void Pay(string AccountAndGoodInfo,string price,string ip,string title)
@@ -329,9 +328,9 @@ public class Core : MonoBehaviour
 		if (PlayerPrefs.HasKey("RefreshToken"))
 		{
 			windows["login"].SendMessage("TXT","开始微信登陆");
-			jalrinor.SetRefreshToken(PlayerPrefs.GetString("RefreshToken"));
-			jalrinor.SetAccessToken(PlayerPrefs.GetString("AccessToken"));
-			jalrinor.SetOpenID(PlayerPrefs.GetString("OpenID"));
+			joy1.SetRefreshToken(PlayerPrefs.GetString("RefreshToken"));
+			joy1.SetAccessToken(PlayerPrefs.GetString("AccessToken"));
+			joy1.SetOpenID(PlayerPrefs.GetString("OpenID"));
 			GetComponent<Back>().StartCoroutine("WXCheckToken");
 		}
 		else
@@ -350,10 +349,10 @@ public class Core : MonoBehaviour
 
 	void OnApplicationQuit()
 	{
-		jalrinor.Connetothsvr = false;
-		jalrinor.GetInfo = false;
+		joy1.Connetothsvr = false;
+		joy1.GetInfo = false;
 		CallBack.ReLoadOnDisconnect = false;
-		jalrinor.DisconnectServer();
+		joy1.DisconnectServer();
 	}
 
 	public static string convertheadurl(string url)
@@ -400,7 +399,7 @@ public class Core : MonoBehaviour
 			{
 				PHZcaseX.RecordCards();
 				ReEnterFPF =FPFPlayers.desk.id;
-				bool r = jalrinor.ChangeStateBusy(phzgame.FPF1,gameObject,"ChangeStateBusy");
+				bool r = joy1.ChangeStateBusy(phzgame.FPF1,gameObject,"ChangeStateBusy");
 				Debug.Log(r);
 				Destroy(windows["FPF"]);
 			}
@@ -411,7 +410,7 @@ public class Core : MonoBehaviour
 			if (ReEnterFPF != 0)
 			{
 				Creat.Hint("回到房间..");
-				jalrinor.EnterDesk(phzgame.FPF1,ReEnterFPF,CallBack.instance.gameObject,"EnterFPFDesk");
+				joy1.EnterDesk(phzgame.FPF1,ReEnterFPF,CallBack.instance.gameObject,"EnterFPFDesk");
 				ReEnterFPF = 0;
 			}
 			GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("front");
@@ -448,14 +447,14 @@ public class Core : MonoBehaviour
 	{
 		nextip = ip;
 		nextroomname = roomname;
-		jalrinor.Connetothsvr = true;
-		jalrinor.DisconnectServer();
+		joy1.Connetothsvr = true;
+		joy1.DisconnectServer();
 	}
 
 	public void OnCTOSDisconnect()
 	{
 		SvrIP = nextip;
 		nextip = string.Empty;
-		jalrinor.ConnectServer(SvrIP,"Joy1ServerGame");
+		joy1.ConnectServer(SvrIP,"Joy1ServerGame");
 	}
 }
