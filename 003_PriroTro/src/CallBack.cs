@@ -411,7 +411,7 @@ public class CallBack : MonoBehaviour
 	{
 		if (paras.ContainsKey((byte)103) && paras.ContainsKey((byte)115))
 		{
-			if ((int)paras[(byte)103]==1 && Core.windows["FPF"])
+			if ((int)paras[(byte)103]==phzgame.FPF1 && Core.windows["FPF"])
 			{
 				FPFPlayers.instance.PlayerStatuChange((int)paras[(byte)115],(int)paras[(byte)116]);
 			}
@@ -421,7 +421,7 @@ public class CallBack : MonoBehaviour
 	{
 		if (paras.ContainsKey((byte)103) && paras.ContainsKey((byte)115))
 		{
-			if ((int)paras[(byte)103]==1 && Core.windows["FPF"])
+			if ((int)paras[(byte)103]==phzgame.FPF1 && Core.windows["FPF"])
 			{
 				FPFPlayers.instance.PlayerReady((int)paras[(byte)115]);
 			}

@@ -200,7 +200,7 @@ public class FPFChi : MonoBehaviour
          catch (Exception ee)
          {
              Core.core.Log(ee.Message+"---"+ee.StackTrace);
-             Core.joy1.EnterDesk(1, FPFPlayers.desk.id, CallBack.instance.gameObject, "EnterFPFDesk");
+             Core.joy1.EnterDesk(phzgame.FPF1, FPFPlayers.desk.id, CallBack.instance.gameObject, "EnterFPFDesk");
          }
      }
      //选中的比牌 

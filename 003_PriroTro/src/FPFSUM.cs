@@ -87,7 +87,7 @@ public class FPFSUM : MonoBehaviour
     IEnumerator DelayEnterDesk()
     {
         yield return new WaitForSeconds(0.75f);
-        Core.joy1.EnterDesk(1, FPFPlayers.desk.id, gameObject, "EnterFPFDesk");
+        Core.joy1.EnterDesk(phzgame.FPF1, FPFPlayers.desk.id, gameObject, "EnterFPFDesk");
     }
 
     void EnterFPFDesk(Dictionary<byte, object> paras)

@@ -59,7 +59,7 @@ public class InputPassWord : MonoBehaviour {
                 legal = true;
                 if (Core.core.SvrIP == Core.core.ips[i])
                 {
-                    Core.joy1.EnterDesk(1, num, gameObject, "EnterDesk");
+                    Core.joy1.EnterDesk(phzgame.FPF1, num, gameObject, "EnterDesk");
                 }
                 else
                 {

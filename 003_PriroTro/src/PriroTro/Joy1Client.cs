@@ -79,8 +79,8 @@ namespace PriroTro
             Dictionary<byte, object> paras = new Dictionary<byte, object>();
             int callback = ++key;
             gameObjects.Add(callback, go);
-            paras.Add(0, callback);
-            paras.Add(1, func);
+            paras.Add((byte)ParameterCode.Stamp, callback);
+            paras.Add((byte)ParameterCode.CallBack, func);
             return paras;
         }
 
@@ -206,7 +206,7 @@ namespace PriroTro
             paras.Add(114, round);
             paras.Add(105, user.id);
             paras.Add(116,xi);
-            paras.Add(103,game);
+            paras.Add((byte)ParameterCode.GameCode, game);
             peer.OpCustom((byte)OpCode.CreateDesk, paras, true);
         }
 
@@ -219,7 +219,7 @@ namespace PriroTro
         {
             var paras = Dic(go, func);
             paras.Add(105, user.id);
-            paras.Add(103, game);
+            paras.Add((byte)ParameterCode.GameCode, game);
             paras.Add(100, desk);
             peer.OpCustom((byte)OpCode.EnterDesk, paras, true);
         }
@@ -399,7 +399,7 @@ namespace PriroTro
             var paras = Dic(go, func);
             paras.Add(105, user.id);
             paras.Add(115, 1);
-            paras.Add(103,game);
+            paras.Add((byte)ParameterCode.GameCode, game);
             peer.OpCustom((byte)OpCode.ChangeState, paras, true);
             Debug.LogError("_ChangeStateBusy");
             return true;
@@ -496,29 +496,29 @@ namespace PriroTro
                         EventListenner.SendMessage("Line", paras[(byte)ParameterCode.MSG]);
                         break;
 				    case (byte)EventCode.PlayerEnter:
-					    if((int)paras[(byte)ParameterCode.GameCode]==1)
+					    if((int)paras[(byte)ParameterCode.GameCode]==phzgame.FPF1)
                             EventListenner.SendMessage("FPFPlayerEnterDesk", paras);
 					    break;
 				    case (byte)EventCode.PlayerLeave:
-					    if((int)paras[(byte)ParameterCode.GameCode]==1)
+					    if((int)paras[(byte)ParameterCode.GameCode]==phzgame.FPF1)
 						    EventListenner.SendMessage("FPFPlayerLeaveDesk", (int)paras[(byte)ParameterCode.SeatNumber]);
 					    break;
 				    case (byte)EventCode.DismissRoom:
-					    if((int)paras[(byte)ParameterCode.GameCode]==1)
+					    if((int)paras[(byte)ParameterCode.GameCode]==phzgame.FPF1)
 						    EventListenner.SendMessage("FPFBreakDesk",paras);
 					    break;
                         #endregion
                         #region 潜分发事件
                     case (byte)FPFEventCode.SendCard:
-					    if((int)paras[(byte)ParameterCode.GameCode]==1)
+					    if((int)paras[(byte)ParameterCode.GameCode]==phzgame.FPF1)
 						    EventListenner.SendMessage("FPFSendCards",new List<int>((int[])paras[(byte)ParameterCode.MSG]) );
 					    break;
 				    case (byte)FPFEventCode.SendFirtCard:
-					    if((int)paras[(byte)ParameterCode.GameCode]==1)
+					    if((int)paras[(byte)ParameterCode.GameCode]==phzgame.FPF1)
 						    EventListenner.SendMessage("FPFFirstCard",paras);
 					    break;
 				    case (byte)FPFEventCode.TurnOut:
-					    if((int)paras[(byte)ParameterCode.GameCode]==1)
+					    if((int)paras[(byte)ParameterCode.GameCode]==phzgame.FPF1)
 						    EventListenner.SendMessage("FPFOutTurn",paras);
 					    break;
 				#endregion
@@ -531,7 +531,7 @@ namespace PriroTro
 
         private void Deresponse(byte opCode, int returnCode, string reason, Dictionary<byte, object> paras)
         {
-			if (returnCode == 0)
+			if (returnCode == (byte)ReturnCode.Successed)
 			{
 				Debug.Log (returnCode+" : "+reason);
 			}
