@@ -383,10 +383,10 @@ public class CallBack : MonoBehaviour
 	{
 		if (Core.windows["FPF"])
 		{
-			int yourSeat = (int)paras[(byte)102];
+			int from = (int)paras[(byte)102];
 			int target = (int)paras[(byte)116];
 			int gift = (int)paras[(byte)110];
-			FPFPlayers.instance.Gift(yourSeat,target,gift);
+			FPFPlayers.instance.Gift(from,target,gift);
 		}
 	}
 

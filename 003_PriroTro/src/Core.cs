@@ -62,8 +62,8 @@ public class Core : MonoBehaviour
 
 	void SetScaleFactor()
 	{
-		float ratile = (float)Screen.width/(float)Screen.height;
-		if (ratile>16f/9f)
+		float ratio = (float)Screen.width/(float)Screen.height;
+		if (ratio>16f/9f)
 		{
 			scaleFactor = 540f/Screen.height;
 		}

@@ -90,7 +90,7 @@ public class FPF : MonoBehaviour {
             remenber = false;
         }
 
-        Dictionary<int, List<int>> separeted = new Dictionary<int, List<int>>();
+        Dictionary<int, List<int>> separeted;
 
         if (remenber)
         {

@@ -120,7 +120,7 @@ public class FPFChi : MonoBehaviour
      //取消吃牌
      public void Cancle()
      {
-         transform.parent.FindChild("action").gameObject.SetActive(true); ;
+         transform.parent.FindChild("action").gameObject.SetActive(true);
          transform.GetChild(0).gameObject.SetActive(false);
          selected.SetActive(false);
          selecting.SetActive(false);
@@ -261,11 +261,9 @@ public class FPFChi : MonoBehaviour
          if (Selectdgroups.Count > 0)
          {
              int key = int.Parse(obj.name);
-             int[] Selectedgroups = new int[3];
              for (int i = 0; i < 3; i++)
              {
                  int cv = Selectdgroups[key][i];
-                 Selectedgroups[i] = cv;
                  allcards.Add(cv);
                  cardsarry[cv]++;
                  if (cv == eatcard)
@@ -670,10 +668,10 @@ public class FPFChi : MonoBehaviour
              int[] c = new int[3];
              for (int j = 0; j < 3; j++)
              {
-                 int fan = groups[i][j];
-                 c[j] = fan;
-                 cardsarry[fan]--;
-                 if (fan == eatcard)
+                 int card = groups[i][j];
+                 c[j] = card;
+                 cardsarry[card]--;
+                 if (card == eatcard)
                      eatcount--;
              }
              if (GetTestGroup() == 0 && eatcount > 0)
@@ -695,11 +693,9 @@ public class FPFChi : MonoBehaviour
      {
          for (int i = 0; i < Selectdgroups.Count; i++)
          {
-             int[] Selectedgroups = new int[3];
              for (int j = 0; j < 3; j++)
              {
                  int cv = Selectdgroups[i][j];
-                 Selectedgroups[j] = cv;
                  allcards.Add(cv);
                  cardsarry[cv]++;
                  if (cv == eatcard)

@@ -135,7 +135,6 @@ public class PHZCard : MonoBehaviour, IPointerEnterHandler, IDragHandler, IBegin
 
     private bool CheckWei()
     {
-        bool ret = false;
         //判定别人是否碰
         for (int i = 0; i < 3; i++)
         {
@@ -147,7 +146,7 @@ public class PHZCard : MonoBehaviour, IPointerEnterHandler, IDragHandler, IBegin
                 }
             }
         }
-        return ret;
+        return false;
     }
 
     void ConfirmWei(bool ok)

@@ -80,7 +80,7 @@ public class battle : MonoBehaviour {
 		}
 		for (int i = 0; i < bt.battle.Count; i++)
 		{			
-			GameObject gao = Instantiate(layout.GetChild(0).gameObject) as GameObject;
+			GameObject gao = Instantiate(layout.GetChild(0).gameObject);
 			// On this level rows are named by span, not by index. GetPlayBack parses that name as
 			// the replay ID, and GetDetail ignores this level.
 			gao.name = bt.battle[i].span.ToString();
@@ -91,7 +91,7 @@ public class battle : MonoBehaviour {
 			// nicknames, scores and jifens are parallel lists read at the same index j.
 			for (int j = 0; j < bt.battle[i].nicknames.Count; j++)
 			{
-				GameObject player = Instantiate(Playerprefab) as GameObject;
+				GameObject player = Instantiate(Playerprefab);
 				player.transform.GetChild (0).GetComponent<NickName>().nickname =  bt.battle[i].nicknames[j];
 				player.transform.GetChild (1).GetComponent<Text>().text =  bt.battle[i].scores[j] + "息";
 				player.transform.GetChild (2).GetComponent<Text>().text =  "积分: " + bt.battle[i].jifens[j];
@@ -121,7 +121,7 @@ public class battle : MonoBehaviour {
 		}
 		for (int i = 0; i < bt.battle.Count; i++)
 		{			
-			GameObject gao = Instantiate(layout.GetChild(0).gameObject) as GameObject;
+			GameObject gao = Instantiate(layout.GetChild(0).gameObject);
 			if(isroom){
 				gao.name = i.ToString();
 				gao.transform.GetChild (0).GetComponent<Text>().text =  bt.battle[i].game + "["+bt.battle[i].desk+"]";
@@ -132,7 +132,7 @@ public class battle : MonoBehaviour {
 			gao.transform.GetChild (1).GetComponent<Text>().text =  bt.battle[i].time.Split('.')[0];			
 			for (int j = 0; j < bt.battle[i].nicknames.Count; j++)
 			{
-				GameObject player = Instantiate(Playerprefab) as GameObject;
+				GameObject player = Instantiate(Playerprefab);
 				player.transform.GetChild (0).GetComponent<NickName>().nickname =  bt.battle[i].nicknames[j];
 				player.transform.GetChild (1).GetComponent<Text>().text =  bt.battle[i].scores[j] + "息";
 				player.transform.GetChild (2).GetComponent<Text>().text =  "积分: " + bt.battle[i].jifens[j];

@@ -48,7 +48,7 @@ public class gaojie : MonoBehaviour {
 		// bgbord/set1/boli1/p.
 		var tran = transform.FindChild ("bgbord/set" + player.seat.ToString() + "/boli" + player.seat.ToString ()+ "/p");
 		var pl =FPFPlayers.GetPlayer (player.seat);
-		tran.FindChild ("head").GetComponent<Head> ().Url = pl.headimgurl;;
+		tran.FindChild ("head").GetComponent<Head> ().Url = pl.headimgurl;
 		tran.FindChild ("name").GetComponent<NickName> ().nickname = pl.nickname;
 		tran.FindChild ("id").GetComponent<Text> ().text = "ID:" + pl.fakeid;
 		tran.FindChild ("info/window/layout/zimo").GetComponent<Text> ().text = "自摸次数：  " + player.gaoData.zimo;
@@ -166,7 +166,7 @@ public class gaojie : MonoBehaviour {
 
 	void NewHu(Transform parent,string key,int count)
 	{
-		GameObject obj = Instantiate (huprefab) as GameObject;
+		GameObject obj = Instantiate (huprefab);
 		obj.GetComponent<Text> ().text = key+ " " +count + "次";
 		obj.transform.SetParent (parent, false);
 		obj.SetActive (true);
@@ -194,8 +194,7 @@ public class gaojie : MonoBehaviour {
 	/// </summary>
 	string GetNickname(int seat)
 	{
-		var name = string.Empty;
-		name = transform.FindChild ("bgbord/set"+seat +"/boli" +seat +"/p/name/name").GetComponent<Text> ().text;
+		var name = transform.FindChild ("bgbord/set"+seat +"/boli" +seat +"/p/name/name").GetComponent<Text> ().text;
 		name = name.Replace(" ",string.Empty);
 		return SubName(name);
 	}

@@ -41,7 +41,7 @@ namespace PriroTro
 
         void IPhotonPeerListener.OnEvent(EventData eventData)
         {
-            Debug.Log("Event: " + ((evCode)System.Enum.Parse(typeof(evCode), eventData.Code.ToString())));
+            Debug.Log("Event: " + (evCode)eventData.Code);
             Deevent(eventData.Code, eventData.Parameters);
         }
         MyProtoSeril myseril = new MyProtoSeril();
@@ -487,7 +487,7 @@ namespace PriroTro
                 EventListenner.SendMessage("Hint", paras[(byte)ParameterCode.Hint].ToString());
                 UnityEngine.Debug.Log("hint:"+paras[(byte)ParameterCode.Hint].ToString());
             }
-            switch ((eventCode))
+            switch (eventCode)
             {
 				  
 
@@ -523,7 +523,7 @@ namespace PriroTro
 					    break;
 				#endregion
                    default:
-                        var funcname = ((evCode)System.Enum.Parse(typeof(evCode), eventCode.ToString())).ToString();
+                        var funcname = ((evCode)eventCode).ToString();
                         EventListenner.SendMessage(funcname, paras);
                     break;
             }
