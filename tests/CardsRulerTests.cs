@@ -1,4 +1,4 @@
-// Job 9's rules: FPF.CardsRuler splits a dealt hand into the groups the hand is shown in.
+// The hand's arrangement: FPF.CardsRuler splits a dealt hand into the groups the hand is shown in.
 using System.Linq;
 using Xunit;
 

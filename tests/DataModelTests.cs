@@ -1,4 +1,5 @@
-// Job 23: every MyClasses type written and read back through Joy1Client, which runs MyProtoSeril.
+// The data model: every MyClasses type written and read back through Joy1Client, which runs
+// MyProtoSeril.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Jobs 11, 12 and 13: the table's play events, the 胡/碰/吃 board, and the results, with two bots.
+// The table's play events, the 胡/碰/吃 board, and the results, with two bots.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,4 @@
-// Jobs 15, 16, 17 and 19: dismissing the room, records and replays, feedback, server notices.
+// Dismissing the room, records and replays, feedback, server notices.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;

@@ -1,5 +1,5 @@
-// Jobs 4, 5, 6, 7 and 22: the lobby, making and entering rooms on either game server, coming back
-// to the room after a login, and the client calls that no screen of the first commit makes.
+// The lobby, making and entering rooms on either game server, coming back to the room after a
+// login, and the client calls that no screen makes.
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;

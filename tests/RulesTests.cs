@@ -1,4 +1,4 @@
-// The rules the table's jobs rest on: FPFChi's groups and its 比 rule, Joy1Client's routing of
+// The rules the table rests on: FPFChi's groups and its 比 rule, Joy1Client's routing of
 // replies and events, OutWord's 4-card replacement and xi, and the final board's 炫耀 rules.
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Jobs 14 and 21: table interaction (smiles, phrases, chat, voice, gifts), and share and pay on
+// Table interaction (smiles, phrases, chat, voice, gifts), and share and pay on
 // the device stand-ins.
 using System.IO;
 using UnityEngine;

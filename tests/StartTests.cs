@@ -1,4 +1,4 @@
-// Jobs 1, 2, 3, 20 and 24: the start, the two logins, disconnects, and the back key's quit, against
+// The start, the two logins, disconnects, and the back key's quit, against
 // the server stand-in.
 using System.Collections.Generic;
 using UnityEngine;

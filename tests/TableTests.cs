@@ -1,4 +1,4 @@
-// Jobs 8, 9, 10 and 18: sitting at the table, the deal and its arrangement, playing a card, and
+// Sitting at the table, the deal and its arrangement, playing a card, and
 // pause and resume, with two bots at the table on the server stand-in.
 using System.Collections.Generic;
 using System.Linq;
